@@ -1,0 +1,9 @@
+namespace dalneVia
+{
+    /// <summary>
+    /// Represents the method that will handle the cell mouse hover event from the grid
+    /// </summary>
+    /// <param name="sender">The object where the event handler is attached.</param>
+    /// <param name="e">A CellMouseEventArgs that contains the event data.</param>
+    public delegate void OnCellMouseHover(object sender, CellMouseEventArgs e);
+}

@@ -1,0 +1,10 @@
+namespace dalneVia
+{
+	/// <summary>
+	/// Interface as shortcut for grid.Invalidate
+	/// </summary>
+	internal interface iInvalidate
+	{
+		void Invalidate();
+	}
+}

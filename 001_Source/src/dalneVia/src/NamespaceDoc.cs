@@ -1,0 +1,9 @@
+namespace dalneVia
+{
+	public class NamespaceDoc
+	{
+		public NamespaceDoc()
+		{
+		}
+	}
+}
