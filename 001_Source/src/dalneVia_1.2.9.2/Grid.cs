@@ -166,6 +166,81 @@ using System.Windows.Forms;
 			catch
 			{}
 		}
+
+		private void Init()
+		{
+			vColList		= new GridColCollection(this);
+			vRowList		= new GridRowCollection(this);
+			vCellList		= new GridCellCollection(this);
+			vCellKeyList	= new System.Collections.SortedList();
+			vCellPadding	= new GridCellPadding(this);
+
+			// keine Zelle
+			vFocusCell = vLastCellByMouse = vLastCellByMouseMove = new System.Drawing.Point(-1, -1);
+			vSelectionRect	= new System.Drawing.Rectangle(-1, -1, 0, 0);
+			vCursor			= Cursors.Default;
+
+			// Farben
+			vBackColorCell		= SystemColors.Window;
+			vForeColorCell		= SystemColors.WindowText;
+			vBackColorFixed		= SystemColors.Control;
+			vForeColorFixed		= SystemColors.ControlText;
+			vBackColorFocus		= vBackColorHighlight = SystemColors.Highlight;
+			vForeColorFocus		= vForeColorHighlight = SystemColors.HighlightText;
+			vOutlineColor		= vCellFrameColor = vSelectionFrameColor = SystemColors.WindowFrame;
+			vBackColorApp		= SystemColors.AppWorkspace;
+
+			// Darstellung
+			vBorderStyle		= System.Windows.Forms.BorderStyle.Fixed3D;
+			vOffsetX			= vOffsetY = 2;
+			vCellFrameType		= eCellFrameType.Flat;
+			vFixedFrameType		= eCellFrameType.Raised;
+			vCellFrameWidth		= vSelectionFrameWidth = 1;
+			vCellGradientMode	= vFixedGradientMode = eGradientMode.Vertical;
+			vFocusCellDraw		= eFocusCellDraw.Medium;
+			vHideSelection		= eHighlight.Focused;
+			vFormatString		= "";
+			vFixedColType		= eFixedColType.Moveable | eFixedColType.Sizeable;
+			vFixedRowType		= eFixedRowType.Sizeable;
+
+			// Größen
+			vMinColWidth		= 1;
+			vMaxColWidth		= 640;
+			vMinRowHeight		= 1;
+			vMaxRowHeight		= 240;
+			vPreferredColWidth	= 80;
+			vPreferredRowHeight	= 16;
+			vOutlineIndent		= 16;
+
+			// Verhalten
+			vScrollbar			= eScrollbar.Vertical;
+			vScrollMode			= eScrollMode.Free;
+			vSelectionType		= eSelectionType.Row;
+			vSelectionDashStyle	= eDashStyle.None;
+			vStringAlignHorz	= vStringAlignVert = eContentAlign.Default;
+			vStringTrimming		= System.Drawing.StringTrimming.EllipsisCharacter;
+
+			// Sortierpfeile
+			vSortUpImage		= SortImage(true);
+			vSortDownImage		= SortImage(false);
+
+			SetScrollbarValue();
+		}
+
+		private static System.Drawing.Image SortImage(bool up)
+		{
+			Bitmap bmp = new Bitmap(9, 9);
+			bmp.SetResolution(96, 96);
+			using (Graphics gfx = Graphics.FromImage(bmp))
+			{
+				gfx.Clear(Color.Transparent);
+				Point[] pts = up
+					? new Point[] {new Point(0, 7), new Point(8, 7), new Point(4, 2)}
+					: new Point[] {new Point(0, 2), new Point(8, 2), new Point(4, 7)};
+				gfx.FillPolygon(SystemBrushes.ControlDarkDark, pts);
+			}
+			return bmp;
+		}
 #endregion Klasse Grid
 
 #region Klasse Grid Ereignishandler
@@ -360,6 +435,24 @@ using System.Windows.Forms;
 				rect.Bottom	= vOffsetY + clientHeight;
 
 				Win32.ScrollWindow(this.Handle, -diffX, 0, ref rect, ref rect);
+			}
+		}
+
+		private void ScrollVert(int diffY)
+		{
+			if (BackgroundImage != null)
+				this.InvalidateBackgroundImage();
+			else
+			{
+				int	ofsY	= this.RowsHeightFixed;
+				System.Drawing.Rectangle cr = ClientRectangle;
+				dalneVia.Win32.RECT rect;
+				rect.Left	= vOffsetX;
+				rect.Top	= vOffsetY + ofsY;
+				rect.Right	= vOffsetX + cr.Width;
+				rect.Bottom	= vOffsetY + cr.Height;
+
+				Win32.ScrollWindow(this.Handle, 0, -diffY, ref rect, ref rect);
 			}
 		}
 
@@ -2818,14 +2911,14 @@ using System.Windows.Forms;
 								if (Rows[i].Visible) this.OptimizeRowHeight(i, false);
 						if (this.Cursor == System.Windows.Forms.Cursors.SizeWE && (FixedColType & eFixedColType.Sizeable) == eFixedColType.Sizeable)
 							for (int j = 0; j < this.Cols.Count; j++)
-								if (Cols[j].WidthType == eWidthType.Fixed && Cols[j].Visible) this.OptimizeColWidth(j, false);
+								if (Cols[j].WidthType == eWidthType.None && Cols[j].Visible) this.OptimizeColWidth(j, false);
 					}
 					else
 					{
 						if (this.Cursor == System.Windows.Forms.Cursors.SizeNS && (FixedRowType & eFixedRowType.Sizeable) == eFixedRowType.Sizeable)
 							OptimizeRowHeight(vTmpCellY, true);
 						if (this.Cursor == System.Windows.Forms.Cursors.SizeWE && (FixedColType & eFixedColType.Sizeable) == eFixedColType.Sizeable)
-							if (Cols[vTmpCellX].WidthType == eWidthType.Fixed)
+							if (Cols[vTmpCellX].WidthType == eWidthType.None)
 								OptimizeColWidth(vTmpCellX, false);
 					}
 					this.ColWidthChanged(0);
@@ -3873,7 +3966,7 @@ using System.Windows.Forms;
 		{
 			if (this.HideSelection == eHighlight.Focused)
 				base.Invalidate();
-			else if (this.FocusCellDraw != eFocusCellDraw.NoFocus)
+			else if (this.FocusCellDraw != eFocusCellDraw.None)
 				if (this.FocusCell.X != -1)
 					if (this.FocusCell.Y != -1)
 						this.Cells[this.FocusCell].Invalidate();
@@ -3885,7 +3978,7 @@ using System.Windows.Forms;
 			base.OnEnter(e);
 			if (this.HideSelection == eHighlight.Focused)
 				base.Invalidate();
-			else if (this.FocusCellDraw != eFocusCellDraw.NoFocus)
+			else if (this.FocusCellDraw != eFocusCellDraw.None)
 				if (this.FocusCell.X != -1)
 					if (this.FocusCell.Y != -1)
 						this.Cells[this.FocusCell.X, this.FocusCell.Y].Invalidate();
@@ -3924,7 +4017,7 @@ using System.Windows.Forms;
 								{
 									j += this.vColList[i].Width;
 									if (j-3 < pt.X && j+3 > pt.X
-										&& this.vColList[i].WidthType == eWidthType.Fixed)
+										&& this.vColList[i].WidthType == eWidthType.None)
 									{
 										return System.Windows.Forms.Cursors.SizeWE;
 									}
@@ -3970,7 +4063,7 @@ using System.Windows.Forms;
 								{
 									j += this.vColList[i].Width;
 									if (j-3 < pt.X && j+3 > pt.X
-										&& this.vColList[i].WidthType == eWidthType.Fixed)
+										&& this.vColList[i].WidthType == eWidthType.None)
 									{
 										return System.Windows.Forms.Cursors.SizeWE;
 									}

@@ -381,7 +381,7 @@ namespace dalneVia
 				if ((btn & MouseButtons.Middle) == MouseButtons.Middle) mk |= Win32.MkButton.MkMButton;
 				if ((btn & MouseButtons.Right) == MouseButtons.Right) mk |= Win32.MkButton.MkRButton;
 
-				Win32.SendMessage(grid.Handle, (uint)Win32.WinMessages.WM_LBUTTONUP, (IntPtr)(int)mk, (IntPtr)lparam);
+				Win32.SendMessage(grid.Handle, (uint)Win32.WM_MSG.WM_LBUTTONUP, (IntPtr)(int)mk, (IntPtr)lparam);
 				// search for control to perform mouseclick
 				parent = info.ContainerControl;
 				ptOrig = parent.PointToClient(pt);
@@ -402,7 +402,7 @@ namespace dalneVia
 						}
 				}
 				else
-					Win32.SendMessage(parent.Handle, (uint)Win32.WinMessages.WM_LBUTTONDOWN, (IntPtr)(int)mk, (IntPtr)lparam);
+					Win32.SendMessage(parent.Handle, (uint)Win32.WM_MSG.WM_LBUTTONDOWN, (IntPtr)(int)mk, (IntPtr)lparam);
 
 				grid.vCurrFocusControl = info.Control;
 				grid.vCurrFocusControl.Tag = this;
@@ -1972,7 +1972,7 @@ namespace dalneVia
 
 					if (selected)
 					{
-						if (grid.HideSelection == eHighlight.Never ||
+						if (grid.HideSelection == eHighlight.None ||
 							grid.HideSelection == eHighlight.Focused && grid.Focused)
 						{
 							brsh = _BackColorHighlight;
@@ -2552,6 +2552,74 @@ namespace dalneVia
 			#endregion
 
 			return new Point(retX, retY);
+		}
+
+		private int DrawRowOutline(Graphics gfx, eOutlineMode mode, int x, int y, int mrgX, int mrgY)
+		{
+			GridOutlineRow outline = vRow.Outline;
+			Bitmap pic = _OutlinePicNone;
+			if (mode == eOutlineMode.Open) pic = _OutlinePicOpen;
+			else if (mode == eOutlineMode.Close) pic = _OutlinePicClose;
+
+			vTmpOutlinePicWidth = pic == null ? Point.Empty : new Point(pic.Width, pic.Height);
+			DrawOutline(gfx, mode, pic, false, outline.Level, outline.NextRow != null, y, vRow.Height, mrgX, mrgY);
+			return outline.Level * vRow._Grid.OutlineIndent + 10 + vTmpOutlinePicWidth.X + 2;
+		}
+
+		private int DrawColOutline(Graphics gfx, eOutlineMode mode, int x, int y, int mrgX, int mrgY)
+		{
+			GridOutlineCol outline = vCol.Outline;
+			Grid grid = vCol._Grid;
+			Bitmap pic = outline.PictureNone != null ? outline.PictureNone : grid.OutlinePictureNone;
+			if (mode == eOutlineMode.Open) pic = outline.PictureOpen != null ? outline.PictureOpen : grid.OutlinePictureOpen;
+			else if (mode == eOutlineMode.Close) pic = outline.PictureClose != null ? outline.PictureClose : grid.OutlinePictureClose;
+
+			DrawOutline(gfx, mode, pic, true, outline.Level, outline.NextColumn != null, x, vCol.Width, mrgY, mrgX);
+			return outline.Level * grid.OutlineIndent + 10 + (pic == null ? 0 : pic.Height) + 2;
+		}
+
+		// Strukturlinien, +/- Kasten und Knotenbild; a entlang des Einzugs, b quer dazu (bei Spalten vertauscht)
+		private void DrawOutline(Graphics gfx, eOutlineMode mode, Bitmap pic, bool colOutline, int level, bool hasNext, int cellB, int cellSize, int mrgA, int mrgB)
+		{
+			Grid grid = vRow._Grid;
+			int boxA = mrgA + level * grid.OutlineIndent;
+			int mid = mrgB + 5;
+			Pen pen = new Pen(_OutlineColor);
+			Pen boxPen = new Pen(_OutlineColor);
+			SmoothingMode smoothing = gfx.SmoothingMode;
+
+			if (_OutlineDashStyle != eDashStyle.None) pen.DashStyle = (DashStyle) _OutlineDashStyle;
+			if (grid.OutlineSmooth) gfx.SmoothingMode = SmoothingMode.AntiAlias;
+
+			if (level > 0)
+			{
+				int parentA = boxA - grid.OutlineIndent + 5;
+				DrawOutlineLine(gfx, pen, colOutline, parentA, cellB, parentA, hasNext ? cellB + cellSize : mid);
+				DrawOutlineLine(gfx, pen, colOutline, parentA, mid, boxA + (mode == eOutlineMode.Off ? 10 : 0), mid);
+			}
+			if (mode != eOutlineMode.Off)
+			{
+				int bx = colOutline ? mrgB : boxA;
+				int by = colOutline ? boxA : mrgB;
+				gfx.DrawRectangle(boxPen, bx, by, 9, 9);
+				gfx.DrawLine(boxPen, bx + 2, by + 5, bx + 7, by + 5);
+				if (mode == eOutlineMode.Close) gfx.DrawLine(boxPen, bx + 5, by + 2, bx + 5, by + 7);
+			}
+			if (pic != null)
+			{
+				if (colOutline) gfx.DrawImage(pic, mrgB, boxA + 11, pic.Width, pic.Height);
+				else gfx.DrawImage(pic, boxA + 11, mrgB, pic.Width, pic.Height);
+			}
+
+			gfx.SmoothingMode = smoothing;
+			pen.Dispose();
+			boxPen.Dispose();
+		}
+
+		private void DrawOutlineLine(Graphics gfx, Pen pen, bool colOutline, int a1, int b1, int a2, int b2)
+		{
+			if (colOutline) gfx.DrawLine(pen, b1, a1, b2, a2);
+			else gfx.DrawLine(pen, a1, b1, a2, b2);
 		}
 
 		internal void _PaintGradient(Graphics gfx, int x, int y, int w, int h, eGradientMode gMde, Color bColor, Color gColor, SolidBrush bBrsh)

@@ -29,6 +29,10 @@ namespace dalneVia
         /// <summary>
         /// At every time, all cells can be selected, as long as all previous selections are deselected.
         /// </summary>
-		MultiExtended = 5
+		MultiExtended = 5,
+        /// <summary>
+        /// Like One, but with row or column selection the anchor follows the mouse.
+        /// </summary>
+		Free = 6
 	}
 }

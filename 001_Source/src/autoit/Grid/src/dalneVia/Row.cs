@@ -119,7 +119,7 @@ namespace dalneVia
       vBackColorCell = vForeColorCell = vBackColorFixed = vForeColorFixed = vBackColorFocus = vForeColorFocus = vBackColorHighlight = vForeColorHighlight = vOutlineColor = vCellFrameColor = Color.Empty;
 
       vCellList         = new GridRowCellCollection(this);
-      vImageAlignHorz   = vImageAlignVert = vStringAlignHorz = vStringAlignVert = eContentAlign.BottomLeft;
+      vImageAlignHorz   = vImageAlignVert = vStringAlignHorz = vStringAlignVert = eContentAlign.None;
       vStringTrimming   = StringTrimming.None;
     }
 

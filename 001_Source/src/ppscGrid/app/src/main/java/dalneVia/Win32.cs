@@ -6,7 +6,7 @@ namespace dalneVia
 	internal class Win32
 	{
 		[DllImport("User32.dll", SetLastError=false, ExactSpelling=false)]
-		internal static extern int	SendMessage(IntPtr hwnd, short wMsg, IntPtr wParam, IntPtr lParam);
+		internal static extern int	SendMessage(IntPtr hwnd, uint wMsg, IntPtr wParam, IntPtr lParam);
 
 		[DllImport("User32.dll", ExactSpelling=true,SetLastError=true)]
 		internal static extern Bool	ScrollWindow(IntPtr hWnd, int xDelta, int yDelta, ref RECT rct, ref RECT clipRct);
