@@ -53,7 +53,7 @@ namespace grdDemo.frm
 			// automatisch 25 Spalten und 4000 Zeilen anlegen
 			grid.AddCols(25);
 			grid.AddRows(4000);
-			grid.ScrollMode = eScrollMode.smVisRowMultiInvis;
+			grid.ScrollMode = eScrollMode.ColsAndRows;
 			grid.ScrollSmooth = -1;
 			
 			// Fixed
@@ -62,7 +62,7 @@ namespace grdDemo.frm
 
 			// Spaltenbreite
 			for (int i = 0; i < grid.Cols.Count;i++)
-				grid.Cols[i].WidthType = eWidthType.Default;
+				grid.Cols[i].WidthType = eWidthType.None;
 
 			prbBar.Visible = true;
 			prbBar.Maximum = grid.Cols.Count;
@@ -144,11 +144,11 @@ namespace grdDemo.frm
 			// 
 			this.grid.BackColorColAlternate = System.Drawing.Color.FromArgb(((System.Byte)(192)), ((System.Byte)(192)), ((System.Byte)(255)));
 			this.grid.Dock = System.Windows.Forms.DockStyle.Left;
-			this.grid.FixedColType = dalneVia.eFixedColType.Row;
+			this.grid.FixedColType = dalneVia.eFixedColType.Moveable | dalneVia.eFixedColType.Sizeable;
 			this.grid.ForeColorCell = System.Drawing.Color.Blue;
 			this.grid.Name = "grid";
 			this.grid.Scrollbar = dalneVia.eScrollbar.Both;
-			this.grid.SelectionMode = dalneVia.eSelectionMode.RangeFocus;
+			this.grid.SelectionMode = dalneVia.eSelectionMode.MultipleEx;
 			this.grid.Size = new System.Drawing.Size(188, 177);
 			this.grid.TabIndex = 7;
 			// 

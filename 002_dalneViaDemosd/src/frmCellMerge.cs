@@ -67,7 +67,7 @@ namespace grdDemo.frm
 				"Smart,ForTwo,197,wenig,grau,2003,smart_2"
 			};
 
-			grid.StringAlignHorz = grid.StringAlignVert = eContentAlign.CenterCenter;
+			grid.StringAlignHorz = grid.StringAlignVert = eContentAlign.Center;
 			grid.CellPadding.All = 4;
 
 			foreach (GridCol col in grid.Cols)
@@ -171,16 +171,16 @@ namespace grdDemo.frm
 															  this.colAbgase,
 															  this.colPreis});
 			this.grid.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.grid.FixedColType = dalneVia.eFixedColType.Col;
-			this.grid.FixedRowType = dalneVia.eFixedRowType.RowAll;
+			this.grid.FixedColType = dalneVia.eFixedColType.Moveable | dalneVia.eFixedColType.Sizeable;
+			this.grid.FixedRowType = dalneVia.eFixedRowType.Sizeable;
 			this.grid.Location = new System.Drawing.Point(8, 8);
 			this.grid.Name = "grid";
 			this.grid.Rows.AddRange(new dalneVia.GridRow[] {
 															 this.gridRow3,
 															 this.gridRow4});
 			this.grid.Scrollbar = dalneVia.eScrollbar.Both;
-			this.grid.ScrollbarVisible = dalneVia.eScrollbarVisible.ThirdCell;
-			this.grid.SelectionType = dalneVia.eSelectionType.Cells;
+			this.grid.ScrollbarVisible = dalneVia.eScrollbarVisible.Required;
+			this.grid.SelectionType = dalneVia.eSelectionType.Free;
 			this.grid.Size = new System.Drawing.Size(459, 195);
 			this.grid.TabIndex = 0;
 			// 

@@ -195,21 +195,21 @@ namespace grdDemo.frm
 			this.gridCol3.BackColorFixed = System.Drawing.Color.FromArgb(((System.Byte)(255)), ((System.Byte)(192)), ((System.Byte)(192)));
 			this.gridCol3.BackColorFixedGradient = System.Drawing.Color.CornflowerBlue;
 			this.gridCol3.Name = "gridCol3";
-			this.gridCol3.StringAlignHorz = dalneVia.eContentAlign.LeftCenter;
+			this.gridCol3.StringAlignHorz = dalneVia.eContentAlign.Near;
 			this.gridCol3.WidthPercent = 20;
 			this.gridCol3.WidthType = dalneVia.eWidthType.Percent;
 			// 
 			// gridCol4
 			// 
 			this.gridCol4.Name = "gridCol4";
-			this.gridCol4.StringAlignHorz = dalneVia.eContentAlign.CenterCenter;
+			this.gridCol4.StringAlignHorz = dalneVia.eContentAlign.Center;
 			this.gridCol4.WidthPercent = 30;
 			this.gridCol4.WidthType = dalneVia.eWidthType.Percent;
 			// 
 			// gridCol5
 			// 
 			this.gridCol5.Name = "gridCol5";
-			this.gridCol5.StringAlignHorz = dalneVia.eContentAlign.RightCenter;
+			this.gridCol5.StringAlignHorz = dalneVia.eContentAlign.Far;
 			this.gridCol5.WidthPercent = 40;
 			this.gridCol5.WidthType = dalneVia.eWidthType.Percent;
 			// 
@@ -312,13 +312,13 @@ namespace grdDemo.frm
 						switch (rnd.Next(3))
 						{
 							case 0:
-								c.StringAlignHorz = eContentAlign.LeftCenter;
+								c.StringAlignHorz = eContentAlign.Near;
 								break;
 							case 1:
-								c.StringAlignHorz = eContentAlign.CenterCenter;
+								c.StringAlignHorz = eContentAlign.Center;
 								break;
 							case 2:
-								c.StringAlignHorz = eContentAlign.RightCenter;
+								c.StringAlignHorz = eContentAlign.Far;
 								break;
 						}
 						break;

@@ -54,7 +54,7 @@ namespace grdDemo.frm {
 		private dalneVia.GridRow rowLast;
 		internal System.Windows.Forms.ContextMenu mnuListe;
 		private System.Windows.Forms.GroupBox fraKomm;
-		private System.Windows.Forms.IContainer components;
+		private System.ComponentModel.IContainer components;
 		private bool vChanged;
 		private System.Windows.Forms.MenuItem mnuCopy;
 		private dalneVia.GridCol colNo;
@@ -448,7 +448,7 @@ namespace grdDemo.frm {
 			this.grdList.BackColorCellGradient = System.Drawing.Color.FromArgb(((System.Byte)(255)), ((System.Byte)(255)), ((System.Byte)(192)));
 			this.grdList.BackColorFixedGradient = System.Drawing.Color.FromArgb(((System.Byte)(192)), ((System.Byte)(0)), ((System.Byte)(192)));
 			this.grdList.BackColorRowAlternate = System.Drawing.Color.FromArgb(((System.Byte)(255)), ((System.Byte)(192)), ((System.Byte)(255)));
-			this.grdList.CellFrameType = dalneVia.eCellFrameType.CellSelected;
+			this.grdList.CellFrameType = dalneVia.eCellFrameType.Flat;
 			this.grdList.CellFrameWidth = 2;
 			this.grdList.CellGradientMode = dalneVia.eGradientMode.Vertical;
 			this.grdList.CellHomeVisible = true;
@@ -469,20 +469,20 @@ namespace grdDemo.frm {
 														this.colGeburtstag});
 			this.grdList.ContextMenu = this.mnuListe;
 			this.grdList.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.grdList.FixedColType = dalneVia.eFixedColType.Gradient;
+			this.grdList.FixedColType = dalneVia.eFixedColType.Sortable | dalneVia.eFixedColType.Moveable | dalneVia.eFixedColType.Sizeable;
 			this.grdList.FixedGradientMode = dalneVia.eGradientMode.Vertical;
-			this.grdList.FixedRowType = dalneVia.eFixedRowType.Cell;
+			this.grdList.FixedRowType = dalneVia.eFixedRowType.Moveable | dalneVia.eFixedRowType.Sizeable;
 			this.grdList.Font = new System.Drawing.Font("Tahoma", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			this.grdList.HideSelection = dalneVia.eHighlight.Hide;
+			this.grdList.HideSelection = dalneVia.eHighlight.Focused;
 			this.grdList.Location = new System.Drawing.Point(0, 0);
 			this.grdList.Name = "grdList";
 			this.grdList.Rows.AddRange(new object[] {
 														this.rowTitle,
 														this.rowLast});
 			this.grdList.Scrollbar = dalneVia.eScrollbar.Both;
-			this.grdList.ScrollbarVisible = dalneVia.eScrollbarVisible.Auto;
+			this.grdList.ScrollbarVisible = dalneVia.eScrollbarVisible.Required;
 			this.grdList.Size = new System.Drawing.Size(598, 135);
-			this.grdList.StringAlignVert = dalneVia.eContentAlign.MiddleLeft;
+			this.grdList.StringAlignVert = dalneVia.eContentAlign.Center;
 			this.grdList.TabIndex = 0;
 			this.grdList.AfterSelectionChange += new dalneVia.OnAfterSelectionChange(this.grdList_AfterSelectionChange);
 			this.grdList.BeforeColumnSort += new dalneVia.OnBeforeColumnSort(this.grdList_BeforeColumnSort);

@@ -243,7 +243,7 @@ namespace grdDemo.frm
 				this.colPosEinzel,
 				this.colPosGesamt,
 				this.colPosLiefDatum});
-			this.grdPos.FixedRowType = dalneVia.eFixedRowType.Top;
+			this.grdPos.FixedRowType = dalneVia.eFixedRowType.Sizeable;
 			this.grdPos.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.grdPos.Location = new System.Drawing.Point(16, 24);
 			this.grdPos.Name = "grdPos";
@@ -265,7 +265,7 @@ namespace grdDemo.frm
 			// 
 			this.colPosMenge.FormatString = "0.00";
 			this.colPosMenge.Name = "colPosMenge";
-			this.colPosMenge.StringAlignHorz = dalneVia.eContentAlign.Right;
+			this.colPosMenge.StringAlignHorz = dalneVia.eContentAlign.Far;
 			this.colPosMenge.Width = 60;
 			// 
 			// colPosME
@@ -288,21 +288,21 @@ namespace grdDemo.frm
 			// 
 			this.colPosGewicht.FormatString = "0.00 kg";
 			this.colPosGewicht.Name = "colPosGewicht";
-			this.colPosGewicht.StringAlignHorz = dalneVia.eContentAlign.Right;
+			this.colPosGewicht.StringAlignHorz = dalneVia.eContentAlign.Far;
 			this.colPosGewicht.Width = 50;
 			// 
 			// colPosEinzel
 			// 
 			this.colPosEinzel.FormatString = "C";
 			this.colPosEinzel.Name = "colPosEinzel";
-			this.colPosEinzel.StringAlignHorz = dalneVia.eContentAlign.Right;
+			this.colPosEinzel.StringAlignHorz = dalneVia.eContentAlign.Far;
 			this.colPosEinzel.Width = 60;
 			// 
 			// colPosGesamt
 			// 
 			this.colPosGesamt.FormatString = "C";
 			this.colPosGesamt.Name = "colPosGesamt";
-			this.colPosGesamt.StringAlignHorz = dalneVia.eContentAlign.Right;
+			this.colPosGesamt.StringAlignHorz = dalneVia.eContentAlign.Far;
 			// 
 			// colPosLiefDatum
 			// 

@@ -183,7 +183,7 @@ namespace grdDemo.frm
 															this.colDispNo,
 															this.colDispText});
 			this.grdDisp.ControlEditInfo.Control = null;
-			this.grdDisp.FixedRowType = dalneVia.eFixedRowType.Top;
+			this.grdDisp.FixedRowType = dalneVia.eFixedRowType.Sizeable;
 			this.grdDisp.LeftCol = this.colDispText;
 			this.grdDisp.Location = new System.Drawing.Point(16, 24);
 			this.grdDisp.Name = "grdDisp";
@@ -223,7 +223,7 @@ namespace grdDemo.frm
 															 this.colEditNo,
 															 this.colEditText});
 			this.grdEdit.ControlEditInfo.Control = null;
-			this.grdEdit.FixedRowType = dalneVia.eFixedRowType.Top;
+			this.grdEdit.FixedRowType = dalneVia.eFixedRowType.Sizeable;
 			this.grdEdit.LeftCol = this.colEditText;
 			this.grdEdit.Location = new System.Drawing.Point(224, 24);
 			this.grdEdit.Name = "grdEdit";
@@ -290,7 +290,7 @@ namespace grdDemo.frm
 																 this.colDispEditNo,
 																 this.colDispEditText});
 			this.grdDispEdit.ControlEditInfo.Control = null;
-			this.grdDispEdit.FixedRowType = dalneVia.eFixedRowType.Top;
+			this.grdDispEdit.FixedRowType = dalneVia.eFixedRowType.Sizeable;
 			this.grdDispEdit.LeftCol = this.colDispEditText;
 			this.grdDispEdit.Location = new System.Drawing.Point(448, 24);
 			this.grdDispEdit.Name = "grdDispEdit";

@@ -59,6 +59,7 @@ namespace grdDemo.frm
 		private System.Windows.Forms.MenuItem mnuCtrlDate;
 		private System.Windows.Forms.MenuItem mnuCtrlPosition;
 		private System.Windows.Forms.MenuItem mnuCtrlControls;
+		private System.Windows.Forms.MenuItem mnuGridTest;
 		private System.Windows.Forms.MenuItem menuItem5;
 		public frmMain()
 		{
@@ -118,6 +119,7 @@ namespace grdDemo.frm
 			this.menuItem5 = new System.Windows.Forms.MenuItem();
 			this.mnuCtrlPosition = new System.Windows.Forms.MenuItem();
 			this.mnuCtrlControls = new System.Windows.Forms.MenuItem();
+			this.mnuGridTest = new System.Windows.Forms.MenuItem();
 			this.menuItem3 = new System.Windows.Forms.MenuItem();
 			this.mnuExplorer = new System.Windows.Forms.MenuItem();
 			this.mnuAdr = new System.Windows.Forms.MenuItem();
@@ -318,7 +320,8 @@ namespace grdDemo.frm
 																					  this.mnuCtrl3rdParty,
 																					  this.menuItem5,
 																					  this.mnuCtrlPosition,
-																					  this.mnuCtrlControls});
+																					  this.mnuCtrlControls,
+																					  this.mnuGridTest});
 			this.menuItem2.Text = "Controls";
 			// 
 			// mnuCtrlCheckbox
@@ -385,6 +388,12 @@ namespace grdDemo.frm
 			this.mnuCtrlControls.Index = 10;
 			this.mnuCtrlControls.Text = "Controls";
 			this.mnuCtrlControls.Click += new System.EventHandler(this.mnuCtrlControls_Click);
+			// 
+			// mnuGridTest
+			// 
+			this.mnuGridTest.Index = 11;
+			this.mnuGridTest.Text = "Grid-Test";
+			this.mnuGridTest.Click += new System.EventHandler(this.mnuGridTest_Click);
 			// 
 			// menuItem3
 			// 

@@ -80,7 +80,7 @@ namespace grdDemo.frm
             this.grid.CellPadding.All = 8;
             this.grid.Cols.AddRange(new dalneVia.GridCol[] { this.colNo, this.colLeft, this.colCenter, this.colRight });
             this.grid.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.grid.FixedRowType = dalneVia.eFixedRowType.Blue;
+            this.grid.FixedRowType = dalneVia.eFixedRowType.Sizeable;
             this.grid.Location = new System.Drawing.Point(0, 0);
             this.grid.MaxColWidth = 180;
             this.grid.MaxRowHeight = 180;
@@ -89,8 +89,8 @@ namespace grdDemo.frm
             this.grid.Name = "grid";
             this.grid.Rows.AddRange(new dalneVia.GridRow[] { this.rowTitle, this.rowUp, this.rowCenter, this.rowDown });
             this.grid.Scrollbar = dalneVia.eScrollbar.Both;
-            this.grid.ScrollbarVisible = dalneVia.eScrollbarVisible.VisibleState;
-            this.grid.SelectionType = dalneVia.eSelectionType.NoSelection;
+            this.grid.ScrollbarVisible = dalneVia.eScrollbarVisible.Required;
+            this.grid.SelectionType = dalneVia.eSelectionType.None;
             this.grid.Size = new System.Drawing.Size(464, 365);
             this.grid.StringTrimming = System.Drawing.StringTrimming.None;
             this.grid.TabIndex = 0;
@@ -142,15 +142,15 @@ namespace grdDemo.frm
             }
             foreach (GridRow row in grid.Rows)
             {
-                row["colLeft"].ImageAlignHorz = eContentAlign.MiddleLeft;
-                row["colCenter"].ImageAlignHorz = eContentAlign.MiddleCenter;
-                row["colRight"].ImageAlignHorz = eContentAlign.MiddleRight;
+                row["colLeft"].ImageAlignHorz = eContentAlign.Near;
+                row["colCenter"].ImageAlignHorz = eContentAlign.Center;
+                row["colRight"].ImageAlignHorz = eContentAlign.Far;
             }
             foreach (GridCol col in grid.Cols)
             {
-                col["rowUp"].ImageAlignVert = eContentAlign.MiddleLeft;
-                col["rowCenter"].ImageAlignVert = eContentAlign.MiddleCenter;
-                col["rowDown"].ImageAlignVert = eContentAlign.MiddleRight;
+                col["rowUp"].ImageAlignVert = eContentAlign.Near;
+                col["rowCenter"].ImageAlignVert = eContentAlign.Center;
+                col["rowDown"].ImageAlignVert = eContentAlign.Far;
             }
         }
     }

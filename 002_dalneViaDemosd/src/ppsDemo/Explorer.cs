@@ -123,7 +123,7 @@ namespace grdDemo.frm
 			this.grdDir.Cols.AddRange(new dalneVia.GridCol[] {
 															this.colDir});
 			this.grdDir.Dock = System.Windows.Forms.DockStyle.Left;
-			this.grdDir.FixedColType = dalneVia.eFixedColType.RowNumer;
+			this.grdDir.FixedColType = dalneVia.eFixedColType.None;
 			this.grdDir.FixedRowType = dalneVia.eFixedRowType.None;
 			this.grdDir.HideSelection = dalneVia.eHighlight.None;
 			this.grdDir.Location = new System.Drawing.Point(4, 4);
@@ -131,7 +131,7 @@ namespace grdDemo.frm
 			this.grdDir.Rows.AddRange(new dalneVia.GridRow[] {
 															this.rowDir});
 			this.grdDir.Size = new System.Drawing.Size(208, 125);
-			this.grdDir.StringAlignVert = dalneVia.eContentAlign.MiddleCenter;
+			this.grdDir.StringAlignVert = dalneVia.eContentAlign.Center;
 			this.grdDir.TabIndex = 0;
 			this.grdDir.CellDoubleClick += new dalneVia.OnCellDoubleClick(this.grdDir_CellDoubleClick);
 			this.grdDir.SelectionEnd += new dalneVia.OnSelectionEnd(this.grdDir_SelectionEnd);
@@ -161,7 +161,7 @@ namespace grdDemo.frm
 																 this.rowTitle});
 			this.grdFile.Scrollbar = dalneVia.eScrollbar.Both;
 			this.grdFile.Size = new System.Drawing.Size(344, 125);
-			this.grdFile.StringAlignVert = dalneVia.eContentAlign.MiddleCenter;
+			this.grdFile.StringAlignVert = dalneVia.eContentAlign.Center;
 			this.grdFile.TabIndex = 2;
 			this.grdFile.CellDoubleClick += new dalneVia.OnCellDoubleClick(this.grdFile_CellDoubleClick);
 			// 

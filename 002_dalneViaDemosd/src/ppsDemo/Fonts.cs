@@ -72,7 +72,7 @@ namespace grdDemo.frm
 				}
 			}
 			gr.Dispose();
-			grid.Cols["colName"].Sort(eSortDirection.Descenting);
+			grid.Cols["colName"].Sort(eSortDirection.Descending);
 		}
 		#region Windows Form Designer generated code
 		/// <summary>
@@ -99,7 +99,7 @@ namespace grdDemo.frm
 															  this.colText});
 			this.grid.ControlEditInfo.Control = null;
 			this.grid.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.grid.FixedColType = dalneVia.eFixedColType.RowNumer | dalneVia.eFixedColType.Text | dalneVia.eFixedColType.TextBold;
+			this.grid.FixedColType = dalneVia.eFixedColType.Sortable | dalneVia.eFixedColType.Sizeable;
 			this.grid.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.grid.ForeColorFixed = System.Drawing.Color.Blue;
 			this.grid.Name = "grid";

@@ -137,7 +137,7 @@ namespace grdDemo.frm
 			this.grdDisp.Cols.AddRange(new dalneVia.GridCol[] {
             this.colDispNo,
             this.colDispText});
-			this.grdDisp.FixedRowType = dalneVia.eFixedRowType.Top;
+			this.grdDisp.FixedRowType = dalneVia.eFixedRowType.Sizeable;
 			this.grdDisp.Location = new System.Drawing.Point(16, 24);
 			this.grdDisp.Name = "grdDisp";
 			this.grdDisp.PreferredRowHeight = 24;
@@ -171,7 +171,7 @@ namespace grdDemo.frm
 			this.grdEdit.Cols.AddRange(new dalneVia.GridCol[] {
             this.colEditNo,
             this.colEditText});
-			this.grdEdit.FixedRowType = dalneVia.eFixedRowType.Top;
+			this.grdEdit.FixedRowType = dalneVia.eFixedRowType.Sizeable;
 			this.grdEdit.Location = new System.Drawing.Point(104, 24);
 			this.grdEdit.Name = "grdEdit";
 			this.grdEdit.Rows.AddRange(new dalneVia.GridRow[] {
@@ -231,7 +231,7 @@ namespace grdDemo.frm
 			this.grdDispEdit.Cols.AddRange(new dalneVia.GridCol[] {
             this.colDispEditNo,
             this.colDispEditText});
-			this.grdDispEdit.FixedRowType = dalneVia.eFixedRowType.Top;
+			this.grdDispEdit.FixedRowType = dalneVia.eFixedRowType.Sizeable;
 			this.grdDispEdit.Location = new System.Drawing.Point(240, 24);
 			this.grdDispEdit.Name = "grdDispEdit";
 			this.grdDispEdit.PreferredRowHeight = 24;

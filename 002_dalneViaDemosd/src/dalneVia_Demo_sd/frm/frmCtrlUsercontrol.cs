@@ -120,7 +120,7 @@ namespace grdDemo.frm
             this.colDispEditNo,
             this.colDispEditUserctrl});
 			this.grdDispEdit.ControlEditInfo.Control = null;
-			this.grdDispEdit.FixedRowType = dalneVia.eFixedRowType.Top;
+			this.grdDispEdit.FixedRowType = dalneVia.eFixedRowType.Sizeable;
 			this.grdDispEdit.LeftCol = this.colDispEditUserctrl;
 			this.grdDispEdit.Location = new System.Drawing.Point(8, 8);
 			this.grdDispEdit.Name = "grdDispEdit";

@@ -180,8 +180,8 @@ namespace grdDemo.frm {
 																		   this.colLeft});
 			this.grid.ControlEditInfo.Control = null;
 			this.grid.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.grid.FixedColType = dalneVia.eFixedColType.ByLevelPathAndHigher;
-			this.grid.FixedRowType = dalneVia.eFixedRowType.FixAndOutlineRows;
+			this.grid.FixedColType = dalneVia.eFixedColType.Sizeable;
+			this.grid.FixedRowType = dalneVia.eFixedRowType.Sizeable;
 			this.grid.LeftCol = this.colLeft;
 			this.grid.LevelColors.AddRange(new object[] {
 																			 this.gridColor1,
@@ -209,8 +209,8 @@ namespace grdDemo.frm {
 																		this.rowPathName,
 																		this.rowPathStadt});
 			this.grid.Scrollbar = dalneVia.eScrollbar.Vertical;
-			this.grid.SelectionMode = dalneVia.eSelectionMode.RowColFree;
-			this.grid.SelectionType = dalneVia.eSelectionType.Cell;
+			this.grid.SelectionMode = dalneVia.eSelectionMode.Free;
+			this.grid.SelectionType = dalneVia.eSelectionType.Single;
 			this.grid.Size = new System.Drawing.Size(448, 277);
 			this.grid.TabIndex = 7;
 			this.grid.TopRow = this.rowName;

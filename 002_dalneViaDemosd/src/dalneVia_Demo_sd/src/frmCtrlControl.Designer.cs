@@ -85,8 +85,8 @@ namespace grdDemo.frm {
 															  this.colDateTime,
 															  this.colNumeric,
 															  this.colGrid});
-			this.grid.FixedColType = (dalneVia.eFixedColType.FixedLeft | dalneVia.eFixedColType.FixedFixed | dalneVia.eFixedColType.Resizeable);
-			this.grid.FixedRowType = (dalneVia.eFixedRowType.FixedTop | dalneVia.eFixedRowType.Resizeable);
+			this.grid.FixedColType = dalneVia.eFixedColType.Sizeable;
+			this.grid.FixedRowType = dalneVia.eFixedRowType.Sizeable;
 			this.grid.ForeColorFixed = System.Drawing.SystemColors.Info;
 			this.grid.Location = new System.Drawing.Point(8, 8);
 			this.grid.Name = "grid";
@@ -95,7 +95,7 @@ namespace grdDemo.frm {
 															  this.rowTitle});
 			this.grid.Scrollbar = dalneVia.eScrollbar.Both;
 			this.grid.ScrollSmooth = -1;
-			this.grid.SelectionType = (dalneVia.eSelectionType.Cells | dalneVia.eSelectionType.Rows);
+			this.grid.SelectionType = dalneVia.eSelectionType.Free;
 			this.grid.Size = new System.Drawing.Size(440, 344);
 			this.grid.TabIndex = 0;
 			this.grid.CellAfterEdit += new dalneVia.OnCellAfterEdit(this.grid_CellAfterEdit);
@@ -105,8 +105,8 @@ namespace grdDemo.frm {
 			this.rowTitle.Fixed = true;
 			this.rowTitle.Height = 40;
 			this.rowTitle.Name = "rowTitle";
-			this.rowTitle.StringAlignHorz = dalneVia.eContentAlign.CenterCenter;
-			this.rowTitle.StringAlignVert = dalneVia.eContentAlign.CenterCenter;
+			this.rowTitle.StringAlignHorz = dalneVia.eContentAlign.Center;
+			this.rowTitle.StringAlignVert = dalneVia.eContentAlign.Center;
 			// 
 			// colListBox
 			// 

@@ -388,7 +388,7 @@ namespace grdDemo.frm
 			this.grid.Location = new System.Drawing.Point(3, 22);
 			this.grid.Name = "grid";
 			this.grid.Scrollbar = dalneVia.eScrollbar.None;
-			this.grid.SelectionType = dalneVia.eSelectionType.Cell;
+			this.grid.SelectionType = dalneVia.eSelectionType.Single;
 			this.grid.Size = new System.Drawing.Size(324, 447);
 			this.grid.TabIndex = 0;
 			this.grid.MouseDown += new System.Windows.Forms.MouseEventHandler(this.onMouseDown);

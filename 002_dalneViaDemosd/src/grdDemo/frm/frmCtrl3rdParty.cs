@@ -3,8 +3,6 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Data.SqlClient;
-using grdDemo.usrctrl;
-using grdDemo.cls;
 
 namespace grdDemo.frm
 {
@@ -103,13 +101,13 @@ namespace grdDemo.frm
 			this.grdDispEdit.Cols.AddRange(new dalneVia.GridCol[] {
 																	 this.colDispEditNo,
 																	 this.colDispEdit3rdParty});
-			this.grdDispEdit.FixedRowType = dalneVia.eFixedRowType.Header;
+			this.grdDispEdit.FixedRowType = dalneVia.eFixedRowType.Sizeable;
 			this.grdDispEdit.Location = new System.Drawing.Point(8, 24);
 			this.grdDispEdit.Name = "grdDispEdit";
 			this.grdDispEdit.PreferredRowHeight = 24;
 			this.grdDispEdit.Rows.AddRange(new dalneVia.GridRow[] {
 																	 this.rowDispEditFixed});
-			this.grdDispEdit.SelectionType = dalneVia.eSelectionType.ByCell;
+			this.grdDispEdit.SelectionType = dalneVia.eSelectionType.Single;
 			this.grdDispEdit.Size = new System.Drawing.Size(376, 216);
 			this.grdDispEdit.TabIndex = 3;
 			// 

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Data.SqlClient;
-using grdDemo.cls;
 
 namespace grdDemo.frm
 {
@@ -133,7 +132,7 @@ namespace grdDemo.frm
 																 this.colDispNo,
 																 this.colDispCheck});
 			this.grdDisp.ControlEditInfo.Control = null;
-			this.grdDisp.FixedRowType = dalneVia.eFixedRowType.Header;
+			this.grdDisp.FixedRowType = dalneVia.eFixedRowType.Sizeable;
 			this.grdDisp.LeftCol = this.colDispCheck;
 			this.grdDisp.Location = new System.Drawing.Point(16, 24);
 			this.grdDisp.Name = "grdDisp";
@@ -141,7 +140,7 @@ namespace grdDemo.frm
 			this.grdDisp.RightCol = this.colDispCheck;
 			this.grdDisp.Rows.AddRange(new dalneVia.GridRow[] {
 																 this.rowDispFixed});
-			this.grdDisp.SelectionType = dalneVia.eSelectionType.ByCell;
+			this.grdDisp.SelectionType = dalneVia.eSelectionType.Single;
 			this.grdDisp.Size = new System.Drawing.Size(80, 288);
 			this.grdDisp.TabIndex = 0;
 			this.grdDisp.TopRow = this.rowDispFixed;
@@ -174,14 +173,14 @@ namespace grdDemo.frm
 																 this.colEditNo,
 																 this.colEditCheck});
 			this.grdEdit.ControlEditInfo.Control = null;
-            this.grdEdit.FixedRowType = dalneVia.eFixedRowType.Header;
+            this.grdEdit.FixedRowType = dalneVia.eFixedRowType.Sizeable;
 			this.grdEdit.LeftCol = this.colEditCheck;
 			this.grdEdit.Location = new System.Drawing.Point(104, 24);
 			this.grdEdit.Name = "grdEdit";
 			this.grdEdit.RightCol = this.colEditCheck;
 			this.grdEdit.Rows.AddRange(new dalneVia.GridRow[] {
 																 this.rowEditFixed});
-			this.grdEdit.SelectionType = dalneVia.eSelectionType.ByCell;
+			this.grdEdit.SelectionType = dalneVia.eSelectionType.Single;
 			this.grdEdit.Size = new System.Drawing.Size(88, 288);
 			this.grdEdit.TabIndex = 0;
 			this.grdEdit.TopRow = this.rowEditFixed;
@@ -245,7 +244,7 @@ namespace grdDemo.frm
 			this.grdDispEdit.ControlDisplayInfo.PropertyName = "CheckState";
 			this.grdDispEdit.ControlEditInfo.Control = this.chkEdit;
 			this.grdDispEdit.ControlEditInfo.PropertyName = "CheckState";
-			this.grdDispEdit.FixedRowType = dalneVia.eFixedRowType.Header;
+			this.grdDispEdit.FixedRowType = dalneVia.eFixedRowType.Sizeable;
 			this.grdDispEdit.LeftCol = this.colDispEditCheck;
 			this.grdDispEdit.Location = new System.Drawing.Point(200, 24);
 			this.grdDispEdit.Name = "grdDispEdit";
@@ -254,7 +253,7 @@ namespace grdDemo.frm
 			this.grdDispEdit.Rows.AddRange(new dalneVia.GridRow[] {
 																	 this.rowDispEditFixed,
 																	 this.gridRow1});
-			this.grdDispEdit.SelectionType = dalneVia.eSelectionType.ByCell;
+			this.grdDispEdit.SelectionType = dalneVia.eSelectionType.Single;
 			this.grdDispEdit.Size = new System.Drawing.Size(208, 288);
 			this.grdDispEdit.TabIndex = 3;
 			this.grdDispEdit.TopRow = this.gridRow1;

@@ -67,12 +67,12 @@ namespace grdDemo.frm
             this.grid.BackColorFixedGradient = System.Drawing.Color.RosyBrown;
             this.grid.BackColorHighlight = System.Drawing.Color.LightSteelBlue;
             this.grid.BackColorRowAlternate = System.Drawing.Color.FromArgb(128, 255, 128);
-            this.grid.CellFrameType = dalneVia.eCellFrameType.Frame;
+            this.grid.CellFrameType = dalneVia.eCellFrameType.Flat;
             this.grid.CellHomeVisible = true;
             this.grid.Cols.AddRange(new dalneVia.GridCol[] { this.colNo, this.colName, this.colStadt, this.colData, this.colLevel, this.colParent, this.colFirstChild, this.colLastChild, this.colPrevRow, this.colNextRow, this.colPath });
             this.grid.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.grid.FixedColType = dalneVia.eFixedColType.Blue;
-            this.grid.FixedRowType = dalneVia.eFixedRowType.Blue;
+            this.grid.FixedColType = dalneVia.eFixedColType.Sortable | dalneVia.eFixedColType.Moveable | dalneVia.eFixedColType.Sizeable;
+            this.grid.FixedRowType = dalneVia.eFixedRowType.Moveable | dalneVia.eFixedRowType.Sizeable;
             this.grid.Location = new System.Drawing.Point(4, 4);
             this.grid.Name = "grid";
             this.grid.OutlineSmooth = true;
@@ -80,8 +80,8 @@ namespace grdDemo.frm
             this.grid.Scrollbar = dalneVia.eScrollbar.Both;
             this.grid.SelectionDashStyle = dalneVia.eDashStyle.Solid;
             this.grid.SelectionFrameWidth = 4;
-            this.grid.SelectionMode = dalneVia.eSelectionMode.SingleCell;
-            this.grid.SelectionType = dalneVia.eSelectionType.RowAndCell;
+            this.grid.SelectionMode = dalneVia.eSelectionMode.One;
+            this.grid.SelectionType = dalneVia.eSelectionType.Row;
             this.grid.Size = new System.Drawing.Size(736, 541);
             this.grid.TabIndex = 7;
             this.grid.AfterColumnMove += new dalneVia.OnAfterColumnMove(this.grid_AfterColumnMove);
@@ -124,7 +124,7 @@ namespace grdDemo.frm
             //
             this.colData.BackColorCell = System.Drawing.Color.FromArgb(224, 224, 224);
             this.colData.Name = "colData";
-            this.colData.StringAlignHorz = dalneVia.eContentAlign.MiddleRight;
+            this.colData.StringAlignHorz = dalneVia.eContentAlign.Far;
             //imgList
             //
             this.imgList.ImageSize = new System.Drawing.Size(16, 16);
@@ -143,7 +143,7 @@ namespace grdDemo.frm
             //colStadt
             //
             this.colStadt.Name = "colStadt";
-            this.colStadt.StringAlignHorz = dalneVia.eContentAlign.MiddleCenter;
+            this.colStadt.StringAlignHorz = dalneVia.eContentAlign.Center;
             //colPrevRow
             //
             this.colPrevRow.Name = "colPrevRow";

@@ -139,12 +139,12 @@ namespace grdDemo.frm
 			// 
 			this.grdDisp.Cols.AddRange(new dalneVia.GridCol[] {this.colDispNo,
 																 this.colDispCombo});
-			this.grdDisp.FixedRowType = ((dalneVia.eFixedRowType)(eFixedRowType.Top | eFixedRowType.Bottom));
+			this.grdDisp.FixedRowType = dalneVia.eFixedRowType.Sizeable;
 			this.grdDisp.Location = new System.Drawing.Point(8, 24);
 			this.grdDisp.Name = "grdDisp";
 			this.grdDisp.PreferredRowHeight = 24;
 			this.grdDisp.Rows.AddRange(new dalneVia.GridRow[] {this.rowDispFixed});
-			this.grdDisp.SelectionType = dalneVia.eSelectionType.ONE_ROW;
+			this.grdDisp.SelectionType = dalneVia.eSelectionType.Row;
 			this.grdDisp.Size = new System.Drawing.Size(120, 248);
 			this.grdDisp.TabIndex = 0;
 			// 
@@ -160,7 +160,7 @@ namespace grdDemo.frm
 			// 
 			this.colDispCombo.Name = "colDispCombo";
 			this.colDispCombo.WidthPercent = 100;
-			this.colDispCombo.WidthType = dalneVia.eWidthType.PERCENT;
+			this.colDispCombo.WidthType = dalneVia.eWidthType.Percent;
 			// 
 			// rowDispFixed
 			// 
@@ -171,11 +171,11 @@ namespace grdDemo.frm
 			// 
 			this.grdEdit.Cols.AddRange(new dalneVia.GridCol[] {this.colEditNo,
 																 this.colEditCombo});
-			this.grdEdit.FixedRowType = ((dalneVia.eFixedRowType)(eFixedRowType.Top | eFixedRowType.Bottom));
+			this.grdEdit.FixedRowType = dalneVia.eFixedRowType.Sizeable;
 			this.grdEdit.Location = new System.Drawing.Point(136, 24);
 			this.grdEdit.Name = "grdEdit";
 			this.grdEdit.Rows.AddRange(new dalneVia.GridRow[] {this.rowEditFixed});
-			this.grdEdit.SelectionType = dalneVia.eSelectionType.ONE_ROW;
+			this.grdEdit.SelectionType = dalneVia.eSelectionType.Row;
 			this.grdEdit.Size = new System.Drawing.Size(120, 248);
 			this.grdEdit.TabIndex = 0;
 			// 
@@ -191,7 +191,7 @@ namespace grdDemo.frm
 			// 
 			this.colEditCombo.Name = "colEditCombo";
 			this.colEditCombo.WidthPercent = 100;
-			this.colEditCombo.WidthType = dalneVia.eWidthType.PERCENT;
+			this.colEditCombo.WidthType = dalneVia.eWidthType.Percent;
 			// 
 			// rowEditFixed
 			// 
@@ -229,12 +229,12 @@ namespace grdDemo.frm
 			// 
 			this.grdDispEdit.Cols.AddRange(new dalneVia.GridCol[] {this.colDispEditNo,
 																	 this.colDispEditCombo});
-			this.grdDispEdit.FixedRowType = ((dalneVia.eFixedRowType)(eFixedRowType.Top | eFixedRowType.Bottom));
+			this.grdDispEdit.FixedRowType = dalneVia.eFixedRowType.Sizeable;
 			this.grdDispEdit.Location = new System.Drawing.Point(264, 24);
 			this.grdDispEdit.Name = "grdDispEdit";
 			this.grdDispEdit.PreferredRowHeight = 24;
 			this.grdDispEdit.Rows.AddRange(new dalneVia.GridRow[] {this.rowDispEditFixed});
-			this.grdDispEdit.SelectionType = dalneVia.eSelectionType.ONE_ROW;
+			this.grdDispEdit.SelectionType = dalneVia.eSelectionType.Row;
 			this.grdDispEdit.Size = new System.Drawing.Size(120, 248);
 			this.grdDispEdit.TabIndex = 3;
 			// 
@@ -250,7 +250,7 @@ namespace grdDemo.frm
 			// 
 			this.colDispEditCombo.Name = "colDispEditCombo";
 			this.colDispEditCombo.WidthPercent = 100;
-			this.colDispEditCombo.WidthType = dalneVia.eWidthType.PERCENT;
+			this.colDispEditCombo.WidthType = dalneVia.eWidthType.Percent;
 			// 
 			// rowDispEditFixed
 			// 

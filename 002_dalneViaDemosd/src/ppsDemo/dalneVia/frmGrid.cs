@@ -101,7 +101,7 @@ namespace grdDemo.frm
 															  this.rowFirst,
 															  this.rowName});
 			this.grid.Scrollbar = dalneVia.eScrollbar.Both;
-			this.grid.ScrollbarVisible = dalneVia.eScrollbarVisible.Both;
+			this.grid.ScrollbarVisible = dalneVia.eScrollbarVisible.Always;
 			this.grid.Size = new System.Drawing.Size(254, 117);
 			this.grid.TabIndex = 0;
 			this.grid.BeforeExpand += new dalneVia.OnBeforeExpand(this.grid_BeforeExpand);

@@ -123,13 +123,13 @@ namespace grdDemo.frm {
             this.grdDisp.Cols.AddRange(new dalneVia.GridCol[] {
                                                                  this.colDispNo,
                                                                  this.colDispDate});
-            this.grdDisp.FixedRowType = dalneVia.eFixedRowType.Top;
+            this.grdDisp.FixedRowType = dalneVia.eFixedRowType.Sizeable;
             this.grdDisp.Location = new System.Drawing.Point(8, 24);
             this.grdDisp.Name = "grdDisp";
             this.grdDisp.PreferredRowHeight = 24;
             this.grdDisp.Rows.AddRange(new dalneVia.GridRow[] {
                                                                  this.rowDispFixed});
-            this.grdDisp.SelectionType = dalneVia.eSelectionType.disabled;
+            this.grdDisp.SelectionType = dalneVia.eSelectionType.None;
             this.grdDisp.Size = new System.Drawing.Size(152, 280);
             this.grdDisp.TabIndex = 0;
             // 
@@ -145,7 +145,7 @@ namespace grdDemo.frm {
             // 
             this.colDispDate.Name = "colDispDate";
             this.colDispDate.WidthPercent = ((System.UInt16)(100));
-            this.colDispDate.WidthType = dalneVia.eWidthType.proportional;
+            this.colDispDate.WidthType = dalneVia.eWidthType.Percent;
             // 
             // rowDispFixed
             // 
@@ -158,12 +158,12 @@ namespace grdDemo.frm {
             this.grdEdit.Cols.AddRange(new dalneVia.GridCol[] {
                                                                  this.colEditNo,
                                                                  this.colEditDate});
-            this.grdEdit.FixedRowType = dalneVia.eFixedRowType.Top;
+            this.grdEdit.FixedRowType = dalneVia.eFixedRowType.Sizeable;
             this.grdEdit.Location = new System.Drawing.Point(168, 24);
             this.grdEdit.Name = "grdEdit";
             this.grdEdit.Rows.AddRange(new dalneVia.GridRow[] {
                                                                  this.rowEditFixed});
-            this.grdEdit.SelectionType = dalneVia.eSelectionType.disabled;
+            this.grdEdit.SelectionType = dalneVia.eSelectionType.None;
             this.grdEdit.Size = new System.Drawing.Size(152, 280);
             this.grdEdit.TabIndex = 0;
             // 
@@ -179,7 +179,7 @@ namespace grdDemo.frm {
             // 
             this.colEditDate.Name = "colEditDate";
             this.colEditDate.WidthPercent = ((System.UInt16)(100));
-            this.colEditDate.WidthType = dalneVia.eWidthType.proportional;
+            this.colEditDate.WidthType = dalneVia.eWidthType.Percent;
             // 
             // rowEditFixed
             // 
@@ -221,7 +221,7 @@ namespace grdDemo.frm {
             this.grdDispEdit.Cols.AddRange(new dalneVia.GridCol[] {
                                                                      this.colDispEditNo,
                                                                      this.colDispEditDate});
-            this.grdDispEdit.FixedRowType = dalneVia.eFixedRowType.Top;
+            this.grdDispEdit.FixedRowType = dalneVia.eFixedRowType.Sizeable;
             this.grdDispEdit.Location = new System.Drawing.Point(328, 24);
             this.grdDispEdit.Name = "grdDispEdit";
             this.grdDispEdit.PreferredRowHeight = 24;
@@ -229,7 +229,7 @@ namespace grdDemo.frm {
                                                                      this.rowDispEditFixed});
             this.grdDispEdit.Scrollbar = ((dalneVia.eScrollbar)((dalneVia.eScrollbar.Vertical | dalneVia.eScrollbar.Horizontal)));
             this.grdDispEdit.ScrollSmooth = -1;
-            this.grdDispEdit.SelectionType = dalneVia.eSelectionType.disabled;
+            this.grdDispEdit.SelectionType = dalneVia.eSelectionType.None;
             this.grdDispEdit.Size = new System.Drawing.Size(192, 280);
             this.grdDispEdit.TabIndex = 3;
             // 

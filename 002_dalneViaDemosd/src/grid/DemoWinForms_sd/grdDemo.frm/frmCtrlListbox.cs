@@ -117,13 +117,13 @@ namespace grdDemo.frm {
             this.grdDisp.Cols.AddRange(new dalneVia.GridCol[] {
                                                                  this.colDispNo,
                                                                  this.colDispListbox});
-            this.grdDisp.FixedRowType = dalneVia.eFixedRowType.Top;
+            this.grdDisp.FixedRowType = dalneVia.eFixedRowType.Sizeable;
             this.grdDisp.Location = new System.Drawing.Point(8, 24);
             this.grdDisp.Name = "grdDisp";
             this.grdDisp.PreferredRowHeight = 24;
             this.grdDisp.Rows.AddRange(new dalneVia.GridRow[] {
                                                                  this.rowDispFixed});
-            this.grdDisp.SelectionType = dalneVia.eSelectionType.disabled;
+            this.grdDisp.SelectionType = dalneVia.eSelectionType.None;
             this.grdDisp.Size = new System.Drawing.Size(120, 248);
             this.grdDisp.TabIndex = 0;
             // 
@@ -139,7 +139,7 @@ namespace grdDemo.frm {
             // 
             this.colDispListbox.Name = "colDispListbox";
             this.colDispListbox.WidthPercent = ((System.UInt16)(100));
-            this.colDispListbox.WidthType = dalneVia.eWidthType.proportional;
+            this.colDispListbox.WidthType = dalneVia.eWidthType.Percent;
             // 
             // rowDispFixed
             // 
@@ -151,12 +151,12 @@ namespace grdDemo.frm {
             this.grdEdit.Cols.AddRange(new dalneVia.GridCol[] {
                                                                  this.colEditNo,
                                                                  this.colEditListbox});
-            this.grdEdit.FixedRowType = dalneVia.eFixedRowType.Top;
+            this.grdEdit.FixedRowType = dalneVia.eFixedRowType.Sizeable;
             this.grdEdit.Location = new System.Drawing.Point(136, 24);
             this.grdEdit.Name = "grdEdit";
             this.grdEdit.Rows.AddRange(new dalneVia.GridRow[] {
                                                                  this.rowEditFixed});
-            this.grdEdit.SelectionType = dalneVia.eSelectionType.disabled;
+            this.grdEdit.SelectionType = dalneVia.eSelectionType.None;
             this.grdEdit.Size = new System.Drawing.Size(120, 248);
             this.grdEdit.TabIndex = 0;
             // 
@@ -172,7 +172,7 @@ namespace grdDemo.frm {
             // 
             this.colEditListbox.Name = "colEditListbox";
             this.colEditListbox.WidthPercent = ((System.UInt16)(100));
-            this.colEditListbox.WidthType = dalneVia.eWidthType.proportional;
+            this.colEditListbox.WidthType = dalneVia.eWidthType.Percent;
             // 
             // rowEditFixed
             // 
@@ -211,13 +211,13 @@ namespace grdDemo.frm {
             this.grdDispEdit.Cols.AddRange(new dalneVia.GridCol[] {
                                                                      this.colDispEditNo,
                                                                      this.colDispEditListbox});
-            this.grdDispEdit.FixedRowType = dalneVia.eFixedRowType.Top;
+            this.grdDispEdit.FixedRowType = dalneVia.eFixedRowType.Sizeable;
             this.grdDispEdit.Location = new System.Drawing.Point(264, 24);
             this.grdDispEdit.Name = "grdDispEdit";
             this.grdDispEdit.PreferredRowHeight = 24;
             this.grdDispEdit.Rows.AddRange(new dalneVia.GridRow[] {
                                                                      this.rowDispEditFixed});
-            this.grdDispEdit.SelectionType = dalneVia.eSelectionType.disabled;
+            this.grdDispEdit.SelectionType = dalneVia.eSelectionType.None;
             this.grdDispEdit.Size = new System.Drawing.Size(120, 248);
             this.grdDispEdit.TabIndex = 3;
             // 
@@ -233,7 +233,7 @@ namespace grdDemo.frm {
             // 
             this.colDispEditListbox.Name = "colDispEditListbox";
             this.colDispEditListbox.WidthPercent = ((System.UInt16)(100));
-            this.colDispEditListbox.WidthType = dalneVia.eWidthType.proportional;
+            this.colDispEditListbox.WidthType = dalneVia.eWidthType.Percent;
             // 
             // rowDispEditFixed
             // 

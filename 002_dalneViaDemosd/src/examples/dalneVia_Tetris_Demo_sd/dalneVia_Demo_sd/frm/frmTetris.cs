@@ -412,8 +412,8 @@ namespace grdDemo.frm
 			this.grid.BackColorApp = System.Drawing.SystemColors.Window;
 			this.grid.Location = new System.Drawing.Point(5, 8);
 			this.grid.Name = "grid";
-			this.grid.Scrollbar = dalneVia.eScrollbar.Hide;
-			this.grid.SelectionType = dalneVia.eSelectionType.Cell;
+			this.grid.Scrollbar = dalneVia.eScrollbar.None;
+			this.grid.SelectionType = dalneVia.eSelectionType.Single;
 			this.grid.Size = new System.Drawing.Size(242, 337);
 			this.grid.TabIndex = 0;
 			this.grid.KeyDown += new System.Windows.Forms.KeyEventHandler(this.grid_KeyDown);

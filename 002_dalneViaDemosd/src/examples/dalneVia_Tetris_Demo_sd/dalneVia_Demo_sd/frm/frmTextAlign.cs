@@ -48,7 +48,7 @@ namespace grdDemo.frm
 			grid.Cells["colLeft"  , "rowBottom"].StringAlignHorz = eContentAlign.Near;
 			grid.Cells["colCenter", "rowTop"   ].StringAlignHorz = 
 			grid.Cells["colCenter", "rowCenter"].StringAlignHorz = 
-			grid.Cells["colCenter", "rowBottom"].StringAlignHorz = eContentAlign.Middle;
+			grid.Cells["colCenter", "rowBottom"].StringAlignHorz = eContentAlign.Center;
 			grid.Cells["colRight" , "rowTop"   ].StringAlignHorz = 
 			grid.Cells["colRight" , "rowCenter"].StringAlignHorz = 
 			grid.Cells["colRight" , "rowBottom"].StringAlignHorz = eContentAlign.Far;
@@ -58,7 +58,7 @@ namespace grdDemo.frm
 			grid.Cells["colRight" , "rowTop"   ].StringAlignVert = eContentAlign.Near;
 			grid.Cells["colLeft"  , "rowCenter"].StringAlignVert = 
 			grid.Cells["colCenter", "rowCenter"].StringAlignVert = 
-			grid.Cells["colRight" , "rowCenter"].StringAlignVert = eContentAlign.Middle;
+			grid.Cells["colRight" , "rowCenter"].StringAlignVert = eContentAlign.Center;
 			grid.Cells["colLeft"  , "rowBottom"].StringAlignVert = 
 			grid.Cells["colCenter", "rowBottom"].StringAlignVert = 
 			grid.Cells["colRight" , "rowBottom"].StringAlignVert = eContentAlign.Far;
@@ -82,8 +82,8 @@ namespace grdDemo.frm
 			this.grid.BackColorRowAlternate = System.Drawing.Color.Empty;
 			this.grid.Cols.AddRange(new object[] {this.colNo, this.colLeft, this.colCenter, this.colRight});
 			this.grid.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.grid.FixedColType = dalneVia.eFixedColType.Selection;
-			this.grid.FixedRowType = dalneVia.eFixedRowType.Captions;
+			this.grid.FixedColType = dalneVia.eFixedColType.Sizeable;
+			this.grid.FixedRowType = dalneVia.eFixedRowType.Sizeable;
 			this.grid.Name = "grid";
 			this.grid.Rows.AddRange(new object[] {this.rowTitle, this.rowTop, this.rowCenter, this.rowBottom});
 			this.grid.Scrollbar = dalneVia.eScrollbar.Horizontal;
@@ -96,7 +96,7 @@ namespace grdDemo.frm
 			this.colNo.Fixed = true;
 			this.colNo.ForeColorFixed = System.Drawing.Color.White;
 			this.colNo.Name = "colNo";
-			this.colNo.StringAlignHorz = dalneVia.eContentAlign.Middle;
+			this.colNo.StringAlignHorz = dalneVia.eContentAlign.Center;
 			// 
 			// colLeft
 			// 
@@ -111,7 +111,7 @@ namespace grdDemo.frm
 			this.colCenter.BackColorFixed = System.Drawing.Color.Gray;
 			this.colCenter.ForeColorFixed = System.Drawing.Color.White;
 			this.colCenter.Name = "colCenter";
-			this.colCenter.StringAlignHorz = dalneVia.eContentAlign.Middle;
+			this.colCenter.StringAlignHorz = dalneVia.eContentAlign.Center;
 			this.colCenter.Width = 120;
 			// 
 			// colRight
@@ -127,7 +127,7 @@ namespace grdDemo.frm
 			this.rowTitle.Fixed = true;
 			this.rowTitle.Height = 32;
 			this.rowTitle.Name = "rowTitle";
-			this.rowTitle.StringAlignVert = dalneVia.eContentAlign.Middle;
+			this.rowTitle.StringAlignVert = dalneVia.eContentAlign.Center;
 			// 
 			// rowTop
 			// 
@@ -141,7 +141,7 @@ namespace grdDemo.frm
 			this.rowCenter.BackColorFixed = System.Drawing.Color.Gray;
 			this.rowCenter.Height = 48;
 			this.rowCenter.Name = "rowCenter";
-			this.rowCenter.StringAlignVert = dalneVia.eContentAlign.Middle;
+			this.rowCenter.StringAlignVert = dalneVia.eContentAlign.Center;
 			// 
 			// rowBottom
 			// 
