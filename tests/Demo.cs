@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using dalneVia;
@@ -50,8 +51,42 @@ namespace dalneVia.Tests
 			Application.DoEvents();
 			timer.Stop();
 			timer.Dispose();
-			Assert.Null(error);
+			Assert.True(error == null, error);
 			return main.MdiChildren.Except(before).Single();
+		}
+
+		// Mausklick auf die Mitte einer Zelle, wie ein Anwender ihn macht (X-Ereignisse über xdotool)
+		public static void Click(Grid grid, int col, int row)
+		{
+			Rectangle cell = (Rectangle)Call(grid, "CellRect", col, row);
+			Point pt = grid.PointToScreen(new Point(cell.X + 2 + cell.Width / 2, cell.Y + 2 + cell.Height / 2));
+			Xdotool("mousemove " + pt.X + " " + pt.Y + " mousedown 1");
+			Xdotool("mouseup 1");
+		}
+
+		static void Xdotool(string args)
+		{
+			System.Diagnostics.Process.Start("xdotool", args).WaitForExit();
+			for (int i = 0; i < 20; i++) {
+				Application.DoEvents();
+				System.Threading.Thread.Sleep(10);
+			}
+		}
+
+		public static object Call(object obj, string method, params object[] args)
+		{
+			return obj.GetType().GetMethod(method, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(obj, args);
+		}
+
+		// was der Bildschirm vom Grid zeigt
+		public static Bitmap Screen(Control ctrl)
+		{
+			Application.DoEvents();
+			ctrl.Update();
+			Bitmap bmp = new Bitmap(ctrl.Width, ctrl.Height);
+			using (Graphics gfx = Graphics.FromImage(bmp))
+				gfx.CopyFromScreen(ctrl.PointToScreen(Point.Empty), Point.Empty, ctrl.Size);
+			return bmp;
 		}
 
 		// Feld des Formulars (die Designer-Felder sind privat)

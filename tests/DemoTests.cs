@@ -114,6 +114,48 @@ namespace dalneVia.Tests
 		}
 
 		[Fact]
+		public void TextboxShowsAndEditsText()
+		{
+			Form form = Demo.Open("Controls", "Textbox");
+			Grid edit = G(form, "grdEdit");
+			Assert.Equal(21, edit.Rows.Count);
+			Assert.IsType<TextBox>(edit.Cols["colEditText"].ControlEditInfo.Control);
+			Assert.Matches("^[a-z]*$", (string)G(form, "grdDisp")["colDispText", 1].Value);
+		}
+
+		[Fact]
+		public void DateboxShowsAndEditsDates()
+		{
+			Form form = Demo.Open("Controls", "DateTimePicker");
+			Assert.IsType<DateTimePicker>(G(form, "grdEdit").Cols["colEditDate"].ControlEditInfo.Control);
+			Assert.IsType<DateTime>(G(form, "grdDisp")["colDispDate", 1].Value);
+		}
+
+		[Fact]
+		public void ComboboxShowsAndEditsNames()
+		{
+			Form form = Demo.Open("Controls", "Combobox");
+			ComboBox cbx = (ComboBox)G(form, "grdEdit").Cols["colEditCombo"].ControlEditInfo.Control;
+			Assert.Contains(G(form, "grdEdit")["colEditCombo", 1].Value, cbx.Items.Cast<object>());
+		}
+
+		[Fact]
+		public void ListboxShowsAndEditsNames()
+		{
+			Form form = Demo.Open("Controls", "Listbox");
+			ListBox lbx = (ListBox)G(form, "grdEdit").Cols["colEditListbox"].ControlEditInfo.Control;
+			Assert.Contains(G(form, "grdEdit")["colEditListbox", 1].Value, lbx.Items.Cast<object>());
+		}
+
+		[Fact]
+		public void ThirdPartyEditsWithVerticalButton()
+		{
+			Grid grid = G(Demo.Open("Controls", "3rd Party Control"), "grdDispEdit");
+			Assert.IsType<usrButtonVert>(grid.Cols["colDispEdit3rdParty"].ControlEditInfo.Control);
+			Assert.Equal(64, grid.Rows[1].Height);
+		}
+
+		[Fact]
 		public void GridTestShowsRegionsAndYears()
 		{
 			Grid grid = G(Demo.Open("Controls", "Grid-Test"));

@@ -32,6 +32,7 @@ using System.Windows.Forms;
 		private System.Drawing.Point vTmpCursorPosition;
 		internal System.Drawing.Graphics vTmpGraphics;
 		internal bool vTmpMustResize;
+		internal bool vTmpCtrlPaint;
 		internal bool vDisposing;
 		private int vOffsetX;
 		private int vOffsetY;
@@ -472,6 +473,7 @@ using System.Windows.Forms;
 
 		protected override void OnPaint (System.Windows.Forms.PaintEventArgs e) 
 		{
+			if (vTmpCtrlPaint) return;
 			if (vTmpGraphics != null)
 			{
 				vTmpGraphics.Dispose();
@@ -940,8 +942,9 @@ using System.Windows.Forms;
 		{
 			if (vScrollMode != eScrollMode.None)
 			{
+				// Mono laesst (wie der Anwender) hoechstens Maximum - LargeChange + 1 zu
+				if (vScrBefore > this.scrVert.Maximum - this.scrVert.LargeChange + 1) vScrBefore = this.scrVert.Maximum - this.scrVert.LargeChange + 1;
 				if (vScrBefore < 0) vScrBefore = 0;
-				if (vScrBefore > this.scrVert.Maximum) vScrBefore = this.scrVert.Maximum;
 				this.scrVert.Value = vScrBefore;
 			}
 		}

@@ -2116,10 +2116,12 @@ namespace dalneVia
 
 					if (ctrlInfo.PropInfo != null) ctrlInfo.SetValue(Value);
 
+					grid.vTmpCtrlPaint = true; // Mono zeichnet das Grid beim Verstecken des Controls sofort neu
 					cellCtrl.Visible = true;
 					cellCtrl.Refresh();
 					Win32.BitBlt(gBm, 0, 0, rctIntersect.Width, rctIntersect.Height, cDC, 0, 0, Win32.TernaryRasterOperations.SRCCOPY);
 					cellCtrl.Visible = false;
+					grid.vTmpCtrlPaint = false;
 
 					Invalidate();
 
