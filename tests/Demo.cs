@@ -13,6 +13,16 @@ namespace dalneVia.Tests
 	// öffnet die Demo-Formulare über das Menü von frmMain, wie ein Anwender
 	public static class Demo
 	{
+		[System.Runtime.InteropServices.DllImport("__Internal")]
+		static extern int mono_runtime_set_main_args(int argc, string[] argv);
+
+		// das Programm liest seine Dateien aus Application.StartupPath, dem Ordner von grdDemo.exe;
+		// unter dem Testhost ist das dessen Ordner: so startet es aus dem Testordner, wo sie liegen
+		static Demo()
+		{
+			mono_runtime_set_main_args(1, new string[] { typeof(frmMain).Assembly.Location });
+		}
+
 		public static frmMain Main()
 		{
 			frmMain main = new frmMain();

@@ -171,6 +171,103 @@ namespace dalneVia.Tests
 			Grid dir = G(form, "grdDir");
 			Assert.Equal(Environment.GetLogicalDrives()[0], dir["colDir", 1].Value);
 			Assert.Equal("Name", G(form, "grdFile")["colName", 0].Value);
+			Assert.Equal(7, Demo.Find<ImageList>(form, "imgList").Images.Count);
+		}
+
+		[Fact]
+		public void ColorsShowTheBackgroundThroughTransparentCells()
+		{
+			Grid grid = G(Demo.Open("Grid-Demo", "Colors"));
+			Assert.Equal(new Size(320, 200), grid.BackgroundImage.Size);
+			Assert.Contains(grid.Rows.Cast<GridRow>(), r => r[1].BackColorCell == Color.Transparent && r[1].Value == null);
+		}
+
+		[Fact]
+		public void PicsShowOneCarPerRow()
+		{
+			Grid grid = G(Demo.Open("Grid-Demo", "Bilder"));
+			Assert.Equal(19, grid.Rows.Count);
+			Assert.Equal("smart_2", grid["colName", 18].Value);
+			Assert.Equal(new Size(120, 72), grid["colBild", 18].Image.Size);
+			Assert.Equal(72, grid.Rows[18].Height);
+		}
+
+		[Fact]
+		public void OutlineColBuildsColumnTree()
+		{
+			Grid grid = G(Demo.Open("Grid-Demo", "Outline Spalten (horiz. Treeview)"));
+			Assert.Equal("Level", grid[0, "rowLevel"].Value);
+			Assert.Contains(grid.Cols.Cast<GridCol>(), c => c.Outline.Level > 0);
+		}
+
+		[Fact]
+		public void PicAlignPlacesThePictureInNinePositions()
+		{
+			Grid grid = G(Demo.Open("Grid-Demo", "Picture-Alignment"));
+			Assert.Equal(new Size(64, 64), grid.Cells["colRight", "rowDown"].Image.Size);
+			Assert.Equal(eContentAlign.Far, grid.Cells["colRight", "rowDown"].ImageAlignHorz);
+			Assert.Equal(eContentAlign.Far, grid.Cells["colRight", "rowDown"].ImageAlignVert);
+			Assert.Equal(64 + 24, grid.Rows["rowDown"].Height);
+		}
+
+		[Fact]
+		public void CellMergeShowsCarPictures()
+		{
+			Grid grid = G(Demo.Open("Grid-Demo", "Cell-Merge"));
+			Assert.Equal(2 + 18, grid.Rows.Count);
+			Assert.NotNull(grid["colBild", 19].Image);
+			Assert.Equal("BMW", grid[1, 2].Value);
+		}
+
+		[Fact]
+		public void RichtextboxLoadsTheRtfFile()
+		{
+			Grid grid = G(Demo.Open("Controls", "Richtextbox"), "grdDisp");
+			Assert.Contains("Festbreitenschrift", (string)grid["colDispText", 1].Value);
+		}
+
+		[Fact]
+		public void UsercontrolShowsACarPerRow()
+		{
+			Grid grid = G(Demo.Open("Controls", "Usercontrol"), "grdDispEdit");
+			clsGridCar car = (clsGridCar)grid["colDispEditUserctrl", 1].Value;
+			Assert.Equal(new Size(120, 72), car.Bild.Size);
+			Assert.IsType<usrCar>(grid.Cols["colDispEditUserctrl"].ControlDisplayInfo.Control);
+		}
+
+		[Fact]
+		public void ControlsGalleryHostsControls()
+		{
+			Grid grid = G(Demo.Open("Controls", "Controls"));
+			Assert.IsType<TrackBar>(grid.Cols["colTrackBar"].ControlEditInfo.Control);
+			Assert.Contains("Festbreitenschrift", ((RichTextBox)grid.Cols["colRichTextBox"].ControlDisplayInfo.Control).Text);
+		}
+
+		[Fact]
+		public void AdrShowsItsButtonImage()
+		{
+			Form form = Demo.Open("Clones", "Adressen");
+			Assert.Equal(1, Demo.Find<ImageList>(form, "imgImages").Images.Count);
+			Assert.Equal("Vorname", G(form, "grdList")["colVorname", 0].Text);
+		}
+
+		[Fact]
+		public void TetrisShowsItsButtons()
+		{
+			Form form = Demo.Open("Clones", "Tetris");
+			Assert.Equal(5, Demo.Find<ImageList>(form, "imgList").Images.Count);
+			Assert.NotNull(Demo.Find<Button>(form, "button1").Image);
+		}
+
+		[Fact]
+		public void SweeperOpensCellsWithTheMouse()
+		{
+			Form form = Demo.Open("Clones", "Sweeper");
+			Grid grid = G(form);
+			Assert.Equal(13, Demo.Find<ImageList>(form, "imgList").Images.Count);
+			Color closed = grid[5, 5].Image is Bitmap b ? b.GetPixel(8, 8) : Color.Empty;
+			Demo.Click(grid, 5, 5);
+			Assert.NotEqual(closed, ((Bitmap)grid[5, 5].Image).GetPixel(2, 2));
 		}
 
 		[Fact]

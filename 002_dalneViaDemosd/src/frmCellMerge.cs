@@ -103,7 +103,7 @@ namespace grdDemo.frm
 					else 
 					{
 						string exeDir = Application.StartupPath;
-						exeDir += "\\pics\\cars\\" + s + ".jpg";
+						exeDir += "/pics/cars/" + s + ".jpg";
 						picture = new Bitmap(exeDir);
 
 						r.Height = (int)(g.DpiY * picture.Height /picture.VerticalResolution);

@@ -231,7 +231,6 @@ using System.Windows.Forms;
 		private static System.Drawing.Image SortImage(bool up)
 		{
 			Bitmap bmp = new Bitmap(9, 9);
-			bmp.SetResolution(96, 96);
 			using (Graphics gfx = Graphics.FromImage(bmp))
 			{
 				gfx.Clear(Color.Transparent);

@@ -45,7 +45,7 @@ namespace grdDemo.frm
 			{
 				grid.AddRows(1);
 				r = grid.Rows[grid.Rows.Count - 1];
-				picture = new Bitmap(Application.StartupPath + "\\pics\\cars\\" + s + ".jpg");
+				picture = new Bitmap(Application.StartupPath + "/pics/cars/" + s + ".jpg");
 
 				r.Height = (int)(g.DpiY * picture.Height / picture.VerticalResolution);
 				int wNew = (int)(g.DpiX * picture.Width / picture.HorizontalResolution);

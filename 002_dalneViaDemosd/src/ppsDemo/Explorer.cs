@@ -181,6 +181,7 @@ namespace grdDemo.frm
 			// imgList
 			// 
 			this.imgList.ImageSize = new System.Drawing.Size(16, 16);
+			this.imgList.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imgList.ImageStream")));
 			this.imgList.TransparentColor = System.Drawing.Color.Transparent;
 			// 
 			// frmExplorer

@@ -2162,8 +2162,9 @@ namespace dalneVia
 					if (_StringAlignHorz == eContentAlign.Far) imgAlignHorz = eContentAlign.Near;
 				}
 
-				iWidth = (int) (gfx.DpiX * img.Size.Width / img.HorizontalResolution);
-				iHeight = (int) (gfx.DpiY * img.Size.Height / img.VerticalResolution);
+				// Mono: Bitmaps aus dem Speicher haben 0 dpi, wie Windows' Bildschirm-dpi ungestreckt zeichnen
+				iWidth = img.HorizontalResolution > 0 ? (int) (gfx.DpiX * img.Size.Width / img.HorizontalResolution) : img.Width;
+				iHeight = img.VerticalResolution > 0 ? (int) (gfx.DpiY * img.Size.Height / img.VerticalResolution) : img.Height;
 
 				cPos = new Rectangle(0, 0, Math.Min(w, iWidth), Math.Min(h, iHeight));
 

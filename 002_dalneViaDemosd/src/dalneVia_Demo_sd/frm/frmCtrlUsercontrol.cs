@@ -75,7 +75,7 @@ namespace grdDemo.frm
 					hersteller = rnd.Next(aHersteller.Length);
 					farbe = Color.FromName(aFarbe[rnd.Next(aFarbe.Length)]);
 					datum = System.DateTime.Parse(aDatum[rnd.Next(aDatum.Length)]);
-					pic = new Bitmap(startupPath+@"\pics\cars\"+aPics[rnd.Next(aPics.Length)]+".jpg");
+					pic = new Bitmap(startupPath+@"/pics/cars/"+aPics[rnd.Next(aPics.Length)]+".jpg");
 																													 
 					row["colDispEditUserctrl"].Value = new clsGridCar(modell,hersteller,farbe,datum,pic);
 				}

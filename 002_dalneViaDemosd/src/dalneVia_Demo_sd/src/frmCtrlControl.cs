@@ -101,7 +101,7 @@ namespace grdDemo.frm {
 			btn = new Button();
 			btn.ImageAlign = ContentAlignment.MiddleLeft;
 			btn.TextAlign = ContentAlignment.MiddleRight;
-			btn.Image = Image.FromFile(Application.StartupPath + "\\dalneVia.bmp");
+			btn.Image = Image.FromFile(Application.StartupPath + "/dalneVia.bmp");
 			btn.BackColor = SystemColors.Control;
 			btn.Dock = DockStyle.None;
 			btn.Text = "...";

@@ -314,6 +314,7 @@ namespace grdDemo.frm
 		private void InitializeComponent()
 		{
 			this.components = new System.ComponentModel.Container();
+			System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(frmSweeper));
 			this.imgList = new System.Windows.Forms.ImageList(components);
 			this.labTime = new System.Windows.Forms.Label();
 			this.btnSmilie = new System.Windows.Forms.Button();
@@ -328,6 +329,7 @@ namespace grdDemo.frm
 			// imgList
 			// 
 			this.imgList.ImageSize = new System.Drawing.Size(16, 16);
+			this.imgList.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imgList.ImageStream")));
 			this.imgList.TransparentColor = System.Drawing.SystemColors.Window;
 			// 
 			// labTime
