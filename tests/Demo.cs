@@ -68,15 +68,51 @@ namespace dalneVia.Tests
 		// Mausklick auf die Mitte einer Zelle, wie ein Anwender ihn macht (X-Ereignisse über xdotool)
 		public static void Click(Grid grid, int col, int row)
 		{
-			Rectangle cell = (Rectangle)Call(grid, "CellRect", col, row);
-			Point pt = grid.PointToScreen(new Point(cell.X + 2 + cell.Width / 2, cell.Y + 2 + cell.Height / 2));
-			Xdotool("mousemove " + pt.X + " " + pt.Y + " mousedown 1");
+			Xdotool("mousemove " + CellPoint(grid, col, row) + " mousedown 1");
 			Xdotool("mouseup 1");
+		}
+
+		// zwei Klicks in der Doppelklickzeit: das Grid meldet CellDoubleClick
+		public static void DoubleClick(Grid grid, int col, int row)
+		{
+			System.Threading.Thread.Sleep(SystemInformation.DoubleClickTime + 50);
+			Rectangle cell = (Rectangle)Call(grid, "CellRect", col, row);
+			MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0);
+			for (int i = 0; i < 2; i++) {
+				Call(grid, "OnMouseDown", e);
+				Call(grid, "OnMouseUp", e);
+			}
+			Application.DoEvents();
+		}
+
+		static string CellPoint(Grid grid, int col, int row)
+		{
+			Rectangle cell = (Rectangle)Call(grid, "CellRect", col, row);
+			Point pt = grid.PointToScreen(new Point(cell.X + cell.Width / 2, cell.Y + cell.Height / 2));
+			return pt.X + " " + pt.Y;
+		}
+
+		// Ziehen mit gedrückter linker Maustaste von (x, y) um dx im Grid
+		public static void Drag(Grid grid, int x, int y, int dx)
+		{
+			Point pt = grid.PointToScreen(new Point(x, y));
+			Xdotool("mousemove " + pt.X + " " + pt.Y + " mousedown 1");
+			Xdotool("mousemove " + (pt.X + dx) + " " + pt.Y);
+			Xdotool("mouseup 1");
+		}
+
+		// ein Tastendruck an das Grid, wie Windows ihn zustellt
+		public static void Key(Grid grid, Keys key)
+		{
+			Call(grid, "OnKeyDown", new KeyEventArgs(key));
+			Call(grid, "OnKeyUp", new KeyEventArgs(key));
 		}
 
 		static void Xdotool(string args)
 		{
-			System.Diagnostics.Process.Start("xdotool", args).WaitForExit();
+			System.Diagnostics.ProcessStartInfo start = new System.Diagnostics.ProcessStartInfo("xdotool", args);
+			start.UseShellExecute = false;
+			System.Diagnostics.Process.Start(start).WaitForExit();
 			for (int i = 0; i < 20; i++) {
 				Application.DoEvents();
 				System.Threading.Thread.Sleep(10);
@@ -85,7 +121,7 @@ namespace dalneVia.Tests
 
 		public static object Call(object obj, string method, params object[] args)
 		{
-			return obj.GetType().GetMethod(method, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(obj, args);
+			return typeof(Grid).GetMethod(method, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(obj, args);
 		}
 
 		// was der Bildschirm vom Grid zeigt

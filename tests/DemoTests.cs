@@ -247,7 +247,7 @@ namespace dalneVia.Tests
 		public void AdrShowsItsButtonImage()
 		{
 			Form form = Demo.Open("Clones", "Adressen");
-			Assert.Equal(1, Demo.Find<ImageList>(form, "imgImages").Images.Count);
+			Assert.Single(Demo.Find<ImageList>(form, "imgImages").Images);
 			Assert.Equal("Vorname", G(form, "grdList")["colVorname", 0].Text);
 		}
 

@@ -56,7 +56,6 @@ namespace dalneVia.Tests
 			grid.BackColorCell = Color.Red;
 			Bitmap screen = Demo.Screen(grid);
 			Rectangle cell = (Rectangle)Demo.Call(grid, "CellRect", grid.Cols["colDispCheck"].Column, 1);
-			cell.Offset(2, 2);
 			cell.Inflate(-2, -2);
 			int colors = Enumerable.Range(cell.Left, cell.Width).SelectMany(x => Enumerable.Range(cell.Top, cell.Height)
 				.Select(y => screen.GetPixel(x, y).ToArgb())).Distinct().Count();

@@ -98,10 +98,10 @@ namespace dalneVia {
 					vSelection.X =  vGrid.FixedColCount;
 				if (vSelection.Y<vGrid.FixedRowCount)
 					vSelection.Y = vGrid.FixedRowCount;
-				if (vSelection.Right>=vGrid.Cols.Count-vGrid.FixedColCount)
-					vSelection.Width = vGrid.Cols.Count-vGrid.FixedColCount-vSelection.X-1;
-				if (vSelection.Bottom>=vGrid.Rows.Count-vGrid.FixedRowCount)
-					vSelection.Height = vGrid.Rows.Count-vGrid.FixedRowCount-vSelection.Y-1;
+				if (vSelection.Right>vGrid.Cols.Count)
+					vSelection.Width = vGrid.Cols.Count-vSelection.X;
+				if (vSelection.Bottom>vGrid.Rows.Count)
+					vSelection.Height = vGrid.Rows.Count-vSelection.Y;
 				if (vSelection.Width<0 || vSelection.Height<0)
 					Clear();
 			}

@@ -933,6 +933,11 @@ using System.Windows.Forms;
 				Update();
 				dif		= dif / 2;
 				ddif	= System.Convert.ToInt32(dif);
+				if (ddif == 0 && dif != 0)	// der Rest bis zur Zielposition
+				{
+					ddif	= pos - vScrBefore;
+					dif		= 0;
+				}
 				if (vScrollSmooth > 0 && ddif != 0) System.Threading.Thread.Sleep(vScrollSmooth);
 			}
 		}
@@ -2323,10 +2328,9 @@ using System.Windows.Forms;
 				y = Rows[rowIndex].PixelPos + vOffsetY;
 				x = Cols[colIndex].PixelPos + vOffsetX;
 				if (!Cols[colIndex].Fixed)
-				{
 					x -= this.scrHorz.Value;
+				if (!Rows[rowIndex].Fixed)
 					y -= this.scrVert.Value;
-				}
 				int height = Rows[rowIndex].Height;
 				int width = Cols[colIndex].Width;
 				return new Rectangle(x, y, width, height);
@@ -2600,7 +2604,7 @@ using System.Windows.Forms;
 			int			lastRow = LastVisibleRow;
 			CreateGfx();
 			GridCell	cell;
-			for (int r = 0; r <= FixedRowCount; r++)
+			for (int r = 0; r < FixedRowCount; r++)
 				if (Rows[r].Visible)
 				{
 					cell = Cells[cl, r];
@@ -3032,72 +3036,75 @@ using System.Windows.Forms;
 				if (MouseToCell( x, y, out vTmpCellX, out vTmpCellY))
 				{
 					if (IsValidCell(vTmpCellX, vTmpCellY))
-					{
-						GridCol		col = this.Cols[vTmpCellX];
-						GridRow		row = this.Rows[vTmpCellY];
-						System.Windows.Forms.Keys	keyData = System.Windows.Forms.Control.ModifierKeys;
-
-						int		curX = this.vFocusCell.X;
-						int		curY = this.vFocusCell.Y;
-
-						this.FireSelectionStart(vTmpCellX, vTmpCellY);
-
-						if (this.FireBeforeSelectionChange(curX, vTmpCellX, curY, vTmpCellY))
-							vCurrMouseMode = eMouseMode.None;
-						else
-						{
-
-							if (!this.IsCellFullVisible(vTmpCellX, vTmpCellY))
-								this.ScrollToFullCell(vTmpCellX, vTmpCellY);
-
-							if (vCurrMouseMode == eMouseMode.Selection)
-							{
-
-								eSelectionType st;
-								st = vSelectionType;
-								eSelectionMode sm = this.vSelectionMode;
-
-								if (st == eSelectionType.Single) 
-									if ((keyData & System.Windows.Forms.Keys.Shift) == System.Windows.Forms.Keys.Shift)
-										keyData -= System.Windows.Forms.Keys.Shift;
-
-								if ((sm == eSelectionMode.Free) || (sm == eSelectionMode.One))
-								{
-									if ((keyData & System.Windows.Forms.Keys.Control) == System.Windows.Forms.Keys.Control) 
-										keyData -= System.Windows.Forms.Keys.Control;
-
-									if ((st == eSelectionType.Row) || (st == eSelectionType.Column))
-										keyData = System.Windows.Forms.Keys.None;
-								}
-
-								if ((keyData & System.Windows.Forms.Keys.Control) != System.Windows.Forms.Keys.Control)
-									if ((sm != eSelectionMode.Multiple  ) && (sm != eSelectionMode.MultiSimple  ))
-										Selection.Clear();
-
-								if ((keyData & System.Windows.Forms.Keys.Shift) == System.Windows.Forms.Keys.Shift)
-									SetSelectionRect(vLastCellByMouse.X, vLastCellByMouse.Y, vTmpCellX, vTmpCellY); 
-								else
-								{
-									SetSelectionRect(vTmpCellX, vTmpCellY, vTmpCellX, vTmpCellY); 
-									vLastCellByMouse.X	= vTmpCellX;
-									vLastCellByMouse.Y	= vTmpCellY;
-								}
-								vCurrSelectMode = !this.Cells[vTmpCellX, vTmpCellY].Selected;
-								if ((!col.Fixed) && (!row.Fixed))
-									SetFocusCell(new System.Drawing.Point(vTmpCellX, vTmpCellY));
-								vTmpCursorPosition = vFocusCell;
-								SetCurrSelection(true);
-
-								this.FireAfterSelectionChange(curX, vTmpCellX, curY, vTmpCellY);
-
-							}
-						}
-					}
+						SelectCell(vTmpCellX, vTmpCellY, System.Windows.Forms.Control.ModifierKeys);
 				}
 			}
 			catch
 			{
 				tmeScrollTimer.Enabled = false;
+			}
+		}
+
+		// Zelle auswählen wie mit der Maus (auch für die Pfeiltasten)
+		private void SelectCell(int vTmpCellX, int vTmpCellY, System.Windows.Forms.Keys keyData)
+		{
+			GridCol		col = this.Cols[vTmpCellX];
+			GridRow		row = this.Rows[vTmpCellY];
+
+			int		curX = this.vFocusCell.X;
+			int		curY = this.vFocusCell.Y;
+
+			this.FireSelectionStart(vTmpCellX, vTmpCellY);
+
+			if (this.FireBeforeSelectionChange(curX, vTmpCellX, curY, vTmpCellY))
+				vCurrMouseMode = eMouseMode.None;
+			else
+			{
+
+				if (!this.IsCellFullVisible(vTmpCellX, vTmpCellY))
+					this.ScrollToFullCell(vTmpCellX, vTmpCellY);
+
+				if (vCurrMouseMode == eMouseMode.Selection)
+				{
+
+					eSelectionType st;
+					st = vSelectionType;
+					eSelectionMode sm = this.vSelectionMode;
+
+					if (st == eSelectionType.Single) 
+						if ((keyData & System.Windows.Forms.Keys.Shift) == System.Windows.Forms.Keys.Shift)
+							keyData -= System.Windows.Forms.Keys.Shift;
+
+					if ((sm == eSelectionMode.Free) || (sm == eSelectionMode.One))
+					{
+						if ((keyData & System.Windows.Forms.Keys.Control) == System.Windows.Forms.Keys.Control) 
+							keyData -= System.Windows.Forms.Keys.Control;
+
+						if ((st == eSelectionType.Row) || (st == eSelectionType.Column))
+							keyData = System.Windows.Forms.Keys.None;
+					}
+
+					if ((keyData & System.Windows.Forms.Keys.Control) != System.Windows.Forms.Keys.Control)
+						if ((sm != eSelectionMode.Multiple  ) && (sm != eSelectionMode.MultiSimple  ))
+							Selection.Clear();
+
+					if ((keyData & System.Windows.Forms.Keys.Shift) == System.Windows.Forms.Keys.Shift)
+						SetSelectionRect(vLastCellByMouse.X, vLastCellByMouse.Y, vTmpCellX, vTmpCellY); 
+					else
+					{
+						SetSelectionRect(vTmpCellX, vTmpCellY, vTmpCellX, vTmpCellY); 
+						vLastCellByMouse.X	= vTmpCellX;
+						vLastCellByMouse.Y	= vTmpCellY;
+					}
+					vCurrSelectMode = !this.Cells[vTmpCellX, vTmpCellY].Selected;
+					if ((!col.Fixed) && (!row.Fixed))
+						SetFocusCell(new System.Drawing.Point(vTmpCellX, vTmpCellY));
+					vTmpCursorPosition = vFocusCell;
+					SetCurrSelection(true);
+
+					this.FireAfterSelectionChange(curX, vTmpCellX, curY, vTmpCellY);
+
+				}
 			}
 		}
 
@@ -3703,6 +3710,53 @@ using System.Windows.Forms;
 			}
 		}	
 
+		protected override void OnKeyDown(System.Windows.Forms.KeyEventArgs e)
+		{
+			int dx = 0, dy = 0;
+			base.OnKeyDown(e);
+			switch (e.KeyCode)
+			{
+				case System.Windows.Forms.Keys.Left:	dx = -1; break;
+				case System.Windows.Forms.Keys.Right:	dx = 1; break;
+				case System.Windows.Forms.Keys.Up:		dy = -1; break;
+				case System.Windows.Forms.Keys.Down:	dy = 1; break;
+				default:
+					// Taste zum Beginn der Bearbeitung (ControlEditInfo.KeyEditBegin)
+					if (IsValidCell(vFocusCell) && this[vFocusCell]._ControlEditInfo != null)
+					{
+						EditKeys key = this[vFocusCell]._ControlEditInfo.KeyEditBegin;
+						if (e.KeyCode == key.Key && e.Modifiers == key.Modifier) BeginEdit();
+					}
+					return;
+			}
+			int col = NextVisible(true, vFocusCell.X, dx);
+			int row = NextVisible(false, vFocusCell.Y, dy);
+			if (IsValidCell(col, row) && (col != vFocusCell.X || row != vFocusCell.Y))
+			{
+				vCurrMouseMode = eMouseMode.Selection;
+				SelectCell(col, row, e.Modifiers);
+				vCurrMouseMode = eMouseMode.None;
+				vTmpKeyIsDown = true;
+			}
+			e.Handled = true;
+		}
+
+		// nächste sichtbare, nicht fixierte Spalte bzw. Zeile in Richtung step (die erste, wenn idx keine ist)
+		private int NextVisible(bool cols, int idx, int step)
+		{
+			int first = cols ? FixedColCount : FixedRowCount;
+			int count = cols ? Cols.Count : Rows.Count;
+			if (idx < first)
+			{
+				idx = first - 1;
+				step = 1;
+			}
+			else if (step == 0) return idx;
+			for (int i = idx + step; i >= first && i < count; i += step)
+				if (cols ? Cols[i].Visible : Rows[i].Visible) return i;
+			return idx < first ? -1 : idx;
+		}
+
 		internal void PerformKeyDown(System.Windows.Forms.KeyEventArgs e)
 		{
 			this.OnKeyDown(e);
@@ -3823,11 +3877,10 @@ using System.Windows.Forms;
 			return cancel;
 		}
 
-		private void FireAfterColSize (int before, int after)
+		private void FireAfterColSize (int col, int oldWidth)
 		{
-			if (before != after)
-				if (AfterColumnSize != null) 
-					AfterColumnSize(this, new AfterColumnSizeEventArgs(before, after));
+			if (AfterColumnSize != null) 
+				AfterColumnSize(this, new AfterColumnSizeEventArgs(col, oldWidth));
 		}
 		
 		private bool FireBeforeRowSize (int row)
@@ -3842,11 +3895,10 @@ using System.Windows.Forms;
 			return cancel;
 		}
 
-		private void FireAfterRowSize (int before, int after)
+		private void FireAfterRowSize (int row, int oldHeight)
 		{
-			if (before != after)
-				if (AfterRowSize != null) 
-					AfterRowSize(this, new AfterRowSizeEventArgs(before, after));
+			if (AfterRowSize != null) 
+				AfterRowSize(this, new AfterRowSizeEventArgs(row, oldHeight));
 		}
 
 		internal bool FireBeforeEdit (int col, int row)

@@ -109,7 +109,7 @@ namespace grdDemo.frm
 			grdDispEdit.PreferredRowHeight = 96;
 			grdDispEdit.AddRows(20);
 			
-			for (i=0;i<grdDispEdit.Rows.Count;i++)
+			for (i=grdDispEdit.FixedRowCount;i<grdDispEdit.Rows.Count;i++)
 			{
 				GridRow r=grdDispEdit.Rows[i];
 				if (rnd.Next(12)>4+r.Outline.Level) r.Outline.AddChilds(rnd.Next(4)+1);

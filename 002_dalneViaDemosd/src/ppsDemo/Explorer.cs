@@ -236,11 +236,19 @@ namespace grdDemo.frm
 		#endregion
     #region Grid1: Directory
 
+		// Pfad des Ordners im Baum; das Laufwerk ("C:\\", "/") endet schon mit dem Trenner
+		private static string DirPath(GridRow row)
+		{
+			GridRow parent = row.Outline.Parent;
+			return parent == null ? row[0].Text : Path.Combine(DirPath(parent), row[0].Text);
+		}
+
+
 		private void grdDir_BeforeExpand(object sender, dalneVia.BeforeExpandEventArgs e)
 		{
 			if(!e.FirstTime) return;
 			GridRow row = grdDir.Rows[e.Row];
-			string path = row.Outline.FullPath(0, "\\");
+			string path = DirPath(row);
 			
 			DirectoryInfo dir = new DirectoryInfo(path);
 			FileSystemInfo [] items;
@@ -262,7 +270,7 @@ namespace grdDemo.frm
 		private void grdDir_SelectionEnd(object sender, dalneVia.SelectionEndEventArgs e)
 		{
 			GridRow row = grdDir.Rows[e.Row];
-			string path = row.Outline.FullPath(0, "\\");
+			string path = DirPath(row);
 
 			try{
 				
@@ -306,12 +314,14 @@ namespace grdDemo.frm
 			GridRow row = grdFile.Rows[e.Row];
 			if(row!=null && row.Tag is DirectoryInfo ){
 				string path = (string) grdFile.Cells["colName",row.Row].Value; // Directory-Name holen
-				row = grdDir.Cols["colDir"].Search(path.Trim(), row.Row); // Im Dir-Trée suchen
+				grdDir.Rows[grdDir.FocusCell.Y].Outline.OpenChild(); // aktuellen Ordner aufklappen
+				row = grdDir.Cols["colDir"].Search(path.Trim(), grdDir.FocusCell.Y); // Im Dir-Trée ab dem aktuellen Ordner suchen
 				if(row!=null){
 					// Directory-Link sichtbar und selektiert machen
 					grdDir.Selection.Clear();
 					row.Selected = true;
-					path = row.Outline.FullPath(0, "\\");
+					grdDir.FocusCell = new Point(0, row.Row); // ist nun der aktuelle Ordner
+					path = DirPath(row);
 
 					// Files Verzeichnis öffnen
 					DirectoryInfo dir = new DirectoryInfo(path);

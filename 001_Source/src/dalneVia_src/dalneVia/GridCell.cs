@@ -189,10 +189,12 @@ namespace dalneVia
 		{
 			get
 			{
-				if (vControlDisplayInfo != null) return vControlDisplayInfo;
-				if (vRow.vControlDisplayInfo != null) return vRow.vControlDisplayInfo;
-				if (vCol.vControlDisplayInfo != null) return vCol.vControlDisplayInfo;
-				return vRow._Grid.vControlDisplayInfo;
+				// eine Anzeige-Info ohne Control ist kein Anzeige-Control
+				if (vControlDisplayInfo != null && vControlDisplayInfo.Control != null) return vControlDisplayInfo;
+				if (vRow.vControlDisplayInfo != null && vRow.vControlDisplayInfo.Control != null) return vRow.vControlDisplayInfo;
+				if (vCol.vControlDisplayInfo != null && vCol.vControlDisplayInfo.Control != null) return vCol.vControlDisplayInfo;
+				ControlDisplayInfo info = vRow._Grid.vControlDisplayInfo;
+				return info != null && info.Control != null ? info : null;
 			}
 		}
 
@@ -402,7 +404,7 @@ namespace dalneVia
 						}
 				}
 				else
-					Win32.SendMessage(parent.Handle, (uint)Win32.WM_MSG.WM_LBUTTONDOWN, (IntPtr)(int)mk, (IntPtr)lparam);
+					Win32.SendMessage(parent.Handle, (uint)Win32.WM_MSG.WM_LBUTTONDOWN, (IntPtr)(int)mk, (IntPtr)Win32.MakeLong(ptOrig.X, ptOrig.Y));
 
 				grid.vCurrFocusControl = info.Control;
 				grid.vCurrFocusControl.Tag = this;
@@ -2939,10 +2941,10 @@ namespace dalneVia
 			while (++cID < grid.Cols.Count && CanMerge(grid[cID, rID]));
 			while (--cID >= 0 && CanMerge(grid[cID, rID]))
 			{
-				if (grid.Cols[cID].CellMerge && cID != vCol.Index)
+				if (cID != vCol.Index)
 				{
-					if (rID > 0 && CanMerge(grid[cID, rID -1])) {width = vCol.Width; break;}
-					if (rID < grid.Rows.Count - 1 && CanMerge(grid[cID, rID + 1])) {width = vCol.Width; break;}
+					if (grid.Cols[cID].CellMerge && rID > 0 && CanMerge(grid[cID, rID -1])) {width = vCol.Width; break;}
+					if (grid.Cols[cID].CellMerge && rID < grid.Rows.Count - 1 && CanMerge(grid[cID, rID + 1])) {width = vCol.Width; break;}
 					if (!CanMerge(grid[cID, rID])) break;
 					width += grid.Cols[cID].Width;
 					focus |= grid[cID, rID].Focused;

@@ -245,7 +245,7 @@ namespace dalneVia
 
     public GridRow Search(object obj)
     {
-      return Search(obj, vGrid.FixedColCount);
+      return Search(obj, vGrid.FixedRowCount);
     }
 
     public GridRow Search(object obj, int startRow)
