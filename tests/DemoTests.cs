@@ -43,6 +43,16 @@ namespace dalneVia.Tests
 			Assert.Equal(eSortDirection.Ascending, grid.Cols["colName"].SortDirection);
 			for (int r = 2; r < grid.Rows.Count; r++)
 				Assert.True(string.Compare((string)grid["colName", r - 1].Value, (string)grid["colName", r].Value) <= 0);
+
+			// Klick auf den Spaltenkopf sortiert auf-, dann absteigend
+			int number = grid.Cols["colNumber"].Column;
+			foreach (eSortDirection dir in new[] {eSortDirection.Ascending, eSortDirection.Descending})
+			{
+				Demo.Click(grid, number, 0);
+				Assert.Equal(dir, grid.Cols["colNumber"].SortDirection);
+				for (int r = 2; r < grid.Rows.Count; r++)
+					Assert.True(((int)grid[number, r - 1].Value).CompareTo(grid[number, r].Value) == (dir == eSortDirection.Ascending ? -1 : 1) || grid[number, r - 1].Value.Equals(grid[number, r].Value));
+			}
 		}
 
 		[Fact]
