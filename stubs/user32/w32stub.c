@@ -102,7 +102,7 @@ static int IgnoreXError(Display *dpy, XErrorEvent *err) { return 0; }
 
 /* paints a shown window and the windows inside it anew, as Windows has when they became visible:
    Mono's paint right after showing them can be drawn before the server has mapped them */
-static void PaintTree(Display *dpy, Window win)
+static void PaintTree(Display *dpy, Window win, void *invalidate, void *update)
 {
 	Window root, parent, *children = NULL;
 	unsigned int count = 0;
@@ -110,7 +110,6 @@ static void PaintTree(Display *dpy, Window win)
 	void *exc = NULL;
 	struct { int X, Y, Width, Height; } area = { 0, 0, 0, 0 };
 	uint8_t clear = 0;
-	void *invalidate = XplatMethod("Invalidate", 3), *update = XplatMethod("UpdateWindow", 1);
 	void *args[] = { &win, &area, &clear };
 
 	if (!XGetWindowAttributes(dpy, win, &attr) || attr.map_state != IsViewable) return;
@@ -121,7 +120,7 @@ static void PaintTree(Display *dpy, Window win)
 		runtime_invoke(update, NULL, args, &exc);
 	}
 	if (XQueryTree(dpy, win, &root, &parent, &children, &count)) {
-		for (unsigned int i = 0; i < count; i++) PaintTree(dpy, children[i]);
+		for (unsigned int i = 0; i < count; i++) PaintTree(dpy, children[i], invalidate, update);
 		if (children) XFree(children);
 	}
 }
@@ -153,7 +152,7 @@ int BitBlt(void *dcDest, int x, int y, int w, int h, void *dcSource, int xs, int
 
 	old = XSetErrorHandler(IgnoreXError);
 	XSync(dpy, False);
-	PaintTree(dpy, (Window)(uintptr_t)dcSource);
+	PaintTree(dpy, (Window)(uintptr_t)dcSource, XplatMethod("Invalidate", 3), XplatMethod("UpdateWindow", 1));
 	XSync(dpy, False);
 	img = XGetImage(dpy, (Window)(uintptr_t)dcSource, xs, ys, w, h, AllPlanes, ZPixmap);
 	XSync(dpy, False);
