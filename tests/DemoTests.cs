@@ -262,6 +262,28 @@ namespace dalneVia.Tests
 		}
 
 		[Fact]
+		public void AdrCopiesAndPastesAnAddress()
+		{
+			Form form = Demo.Open("Clones", "Adressen");
+			Grid list = G(form, "grdList");
+			int rows = list.Rows.Count;
+			TextBox first = Demo.Find<TextBox>(form, "txtVorname");
+			first.Focus();
+			first.Text = "Hans";
+			Demo.Find<TextBox>(form, "txtNachname").Focus();
+			Assert.Equal(rows + 1, list.Rows.Count);
+			ContextMenu menu = Demo.Find<ContextMenu>(form, "mnuListe");
+			Action popup = () => typeof(ContextMenu).GetMethod("OnPopup", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(menu, new object[] { EventArgs.Empty });
+			popup();
+			Demo.Find<MenuItem>(form, "mnuCopy").PerformClick();
+			popup();
+			Assert.True(Demo.Find<MenuItem>(form, "mnuPaste").Enabled);
+			Demo.Find<MenuItem>(form, "mnuPaste").PerformClick();
+			Assert.Equal(rows + 2, list.Rows.Count);
+			Assert.Equal("Hans", list["colVorname", list.Rows["rowLast"].Row - 1].Text);
+		}
+
+		[Fact]
 		public void TetrisShowsItsButtons()
 		{
 			Form form = Demo.Open("Clones", "Tetris");

@@ -187,7 +187,7 @@ namespace grdDemo.frm {
 			// 
 			this.labPLZ.Location = new System.Drawing.Point(8, 48);
 			this.labPLZ.Name = "labPLZ";
-			this.labPLZ.Size = new System.Drawing.Size(68, 16);
+			this.labPLZ.Size = new System.Drawing.Size(68, 17);
 			this.labPLZ.TabIndex = 2;
 			this.labPLZ.Text = "&PLZ";
 			// 
@@ -195,7 +195,7 @@ namespace grdDemo.frm {
 			// 
 			this.labPostfach.Location = new System.Drawing.Point(8, 72);
 			this.labPostfach.Name = "labPostfach";
-			this.labPostfach.Size = new System.Drawing.Size(68, 16);
+			this.labPostfach.Size = new System.Drawing.Size(68, 17);
 			this.labPostfach.TabIndex = 6;
 			this.labPostfach.Text = "&Postfach";
 			// 
@@ -215,7 +215,7 @@ namespace grdDemo.frm {
 			// 
 			this.labStadt.Location = new System.Drawing.Point(116, 48);
 			this.labStadt.Name = "labStadt";
-			this.labStadt.Size = new System.Drawing.Size(44, 16);
+			this.labStadt.Size = new System.Drawing.Size(44, 17);
 			this.labStadt.TabIndex = 4;
 			this.labStadt.Text = "Stadt";
 			this.labStadt.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -228,7 +228,7 @@ namespace grdDemo.frm {
 			// 
 			this.labTelefon.Location = new System.Drawing.Point(8, 28);
 			this.labTelefon.Name = "labTelefon";
-			this.labTelefon.Size = new System.Drawing.Size(68, 16);
+			this.labTelefon.Size = new System.Drawing.Size(68, 17);
 			this.labTelefon.TabIndex = 0;
 			this.labTelefon.Text = "&Telefon";
 			// 
@@ -241,7 +241,7 @@ namespace grdDemo.frm {
 			// 
 			this.labGeburtstag.Location = new System.Drawing.Point(8, 28);
 			this.labGeburtstag.Name = "labGeburtstag";
-			this.labGeburtstag.Size = new System.Drawing.Size(72, 16);
+			this.labGeburtstag.Size = new System.Drawing.Size(72, 17);
 			this.labGeburtstag.TabIndex = 0;
 			this.labGeburtstag.Text = "&Geburtstag";
 			// 
@@ -259,7 +259,7 @@ namespace grdDemo.frm {
 			// 
 			this.labVorname.Location = new System.Drawing.Point(8, 28);
 			this.labVorname.Name = "labVorname";
-			this.labVorname.Size = new System.Drawing.Size(68, 16);
+			this.labVorname.Size = new System.Drawing.Size(68, 17);
 			this.labVorname.TabIndex = 0;
 			this.labVorname.Text = "&Vorname";
 			// 
@@ -354,7 +354,7 @@ namespace grdDemo.frm {
 			// 
 			this.labNachname.Location = new System.Drawing.Point(8, 52);
 			this.labNachname.Name = "labNachname";
-			this.labNachname.Size = new System.Drawing.Size(68, 16);
+			this.labNachname.Size = new System.Drawing.Size(68, 17);
 			this.labNachname.TabIndex = 2;
 			this.labNachname.Text = "&Nachname";
 			// 
@@ -367,7 +367,7 @@ namespace grdDemo.frm {
 			// 
 			this.labEmail.Location = new System.Drawing.Point(8, 124);
 			this.labEmail.Name = "labEmail";
-			this.labEmail.Size = new System.Drawing.Size(68, 16);
+			this.labEmail.Size = new System.Drawing.Size(68, 17);
 			this.labEmail.TabIndex = 8;
 			this.labEmail.Text = "&E-Mail";
 			// 
@@ -375,7 +375,7 @@ namespace grdDemo.frm {
 			// 
 			this.labStrasse.Location = new System.Drawing.Point(8, 24);
 			this.labStrasse.Name = "labStrasse";
-			this.labStrasse.Size = new System.Drawing.Size(68, 16);
+			this.labStrasse.Size = new System.Drawing.Size(68, 17);
 			this.labStrasse.TabIndex = 0;
 			this.labStrasse.Text = "Straße";
 			// 
@@ -503,7 +503,7 @@ namespace grdDemo.frm {
 			// 
 			this.LabMittelfeld.Location = new System.Drawing.Point(8, 76);
 			this.LabMittelfeld.Name = "LabMittelfeld";
-			this.LabMittelfeld.Size = new System.Drawing.Size(68, 16);
+			this.LabMittelfeld.Size = new System.Drawing.Size(68, 17);
 			this.LabMittelfeld.TabIndex = 4;
 			this.LabMittelfeld.Text = "&Mittelfeld";
 			// 
@@ -515,7 +515,7 @@ namespace grdDemo.frm {
 			// 
 			this.labFax.Location = new System.Drawing.Point(8, 52);
 			this.labFax.Name = "labFax";
-			this.labFax.Size = new System.Drawing.Size(68, 16);
+			this.labFax.Size = new System.Drawing.Size(68, 17);
 			this.labFax.TabIndex = 2;
 			this.labFax.Text = "Fa&x";
 			// 
@@ -596,7 +596,7 @@ namespace grdDemo.frm {
 			// 
 			this.labInternet.Location = new System.Drawing.Point(8, 100);
 			this.labInternet.Name = "labInternet";
-			this.labInternet.Size = new System.Drawing.Size(68, 16);
+			this.labInternet.Size = new System.Drawing.Size(68, 17);
 			this.labInternet.TabIndex = 6;
 			this.labInternet.Text = "&Internet";
 			// 
@@ -675,7 +675,7 @@ namespace grdDemo.frm {
 			// 
 			this.labMobil.Location = new System.Drawing.Point(8, 76);
 			this.labMobil.Name = "labMobil";
-			this.labMobil.Size = new System.Drawing.Size(68, 16);
+			this.labMobil.Size = new System.Drawing.Size(68, 17);
 			this.labMobil.TabIndex = 4;
 			this.labMobil.Text = "M&obil";
 			// 
@@ -805,7 +805,8 @@ namespace grdDemo.frm {
 			bool IsEmpty = false;
 
 			mnuCopy.Enabled = mnuCut.Enabled = mnuEdit.Enabled	= mnuDelete.Enabled = !IsEmpty;
-			mnuPaste.Enabled		= Clipboard.GetDataObject().GetDataPresent(typeof(clsAdr));
+			IDataObject vData		= Clipboard.GetDataObject();
+			mnuPaste.Enabled		= vData != null && vData.GetDataPresent(typeof(clsAdr));
 		}
 
 		private void mnuCut_Click(object sender, System.EventArgs e) {
@@ -814,7 +815,7 @@ namespace grdDemo.frm {
 		}
 
 		private void mnuCopy_Click(object sender, System.EventArgs e) {
-			if(vCurrAdr != null) Clipboard.SetDataObject(((ICloneable)vCurrAdr).Clone());
+			if(vCurrAdr != null) Clipboard.SetDataObject(new DataObject(((ICloneable)vCurrAdr).Clone()));
 		}
 
 		private void mnuPaste_Click(object sender, System.EventArgs e) {
