@@ -17,6 +17,7 @@
 #include <X11/Xutil.h>
 
 typedef struct { int Left, Top, Right, Bottom; } RECT;
+typedef struct { int X, Y, Width, Height; } Rectangle;	/* System.Drawing.Rectangle */
 
 /* Mono's embedding API, exported by the mono executable */
 static void *(*image_loaded)(const char *);
@@ -64,7 +65,7 @@ static void *XplatMethod(const char *name, int params)
 
 int ScrollWindow(void *hwnd, int dx, int dy, RECT *rct, RECT *clip)
 {
-	struct { int X, Y, Width, Height; } area = { rct->Left, rct->Top, rct->Right - rct->Left, rct->Bottom - rct->Top };
+	Rectangle area = { rct->Left, rct->Top, rct->Right - rct->Left, rct->Bottom - rct->Top };
 	uint8_t children = 0;
 	void *exc = NULL;
 	void *args[] = { &hwnd, &area, &dx, &dy, &children };
@@ -108,7 +109,7 @@ static void PaintTree(Display *dpy, Window win, void *invalidate, void *update)
 	unsigned int count = 0;
 	XWindowAttributes attr;
 	void *exc = NULL;
-	struct { int X, Y, Width, Height; } area = { 0, 0, 0, 0 };
+	Rectangle area = { 0, 0, 0, 0 };
 	uint8_t clear = 0;
 	void *args[] = { &win, &area, &clear };
 
