@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
 using System.Drawing;
 using System.Windows.Forms;
 using dalneVia;
@@ -126,6 +128,86 @@ namespace dalneVia.Tests
 				for (int y = header.Top; y < header.Bottom; y++)
 					arrow |= bmp.GetPixel(x, y).ToArgb() == SystemColors.ControlDarkDark.ToArgb();
 			Assert.True(arrow);
+		}
+
+		[Fact]
+		public void NestedLoopsOverSelectedColumnsAndRowsSeeThemAll()
+		{
+			Grid grid = NewGrid(3, 3);
+			grid.Cols[1].Selected = grid.Cols[2].Selected = true;
+			int pairs = 0;
+			foreach (GridCol a in grid.Selection.Cols)
+				foreach (GridCol b in grid.Selection.Cols) pairs++;
+			Assert.Equal(4, pairs);
+
+			grid.Selection.Clear();
+			grid.Rows[0].Selected = grid.Rows[2].Selected = true;
+			foreach (GridRow row in grid.Selection.Rows) break;
+			Assert.Equal(new[] {grid.Rows[0], grid.Rows[2]}, grid.Selection.Rows.Cast<GridRow>());
+		}
+
+		// Umbenennen im Designer: der Name steht am Site, das Grid findet Zeile und Spalte unter dem neuen
+		[Fact]
+		public void RenamingASitedRowOrColumnMovesItsName()
+		{
+			Grid grid = NewGrid(2, 2);
+			Container designer = new Container();
+			designer.Add(grid.Rows[1], "zeile");
+			designer.Add(grid.Cols[1], "spalte");
+			grid.Rows[1].Name = "zeile1";
+			grid.Rows[1].Name = "zeile2";
+			grid.Cols[1].Name = "spalte1";
+			grid.Cols[1].Name = "spalte2";
+
+			Assert.Same(grid.Rows[1], grid.Rows["zeile2"]);
+			Assert.Same(grid.Cols[1], grid.Cols["spalte2"]);
+			Assert.Throws<System.ArgumentException>(() => grid.Rows["zeile1"]);
+			Assert.Throws<System.ArgumentException>(() => grid.Cols["spalte1"]);
+		}
+
+		[Fact]
+		public void OutlineReachesTheFirstRowAndColumn()
+		{
+			Grid grid = NewGrid(3, 2);
+			grid.Cols[0].OutlineMode = true;
+			grid[0, 0].Value = "Wurzel";
+			grid.Rows[0].Outline.AddChilds(1);
+			grid[0, 1].Value = "Kind";
+			Assert.Same(grid.Rows[0], grid.Rows[1].Outline.Parent);
+			Assert.Equal("Wurzel/Kind", grid.Rows[1].Outline.FullPath(0));
+			Assert.Same(grid.Rows[0], grid.Rows[2].Outline.PrevRow);
+
+			grid.Cols[0].Outline.AddChilds(1);
+			Assert.Same(grid.Cols[0], grid.Cols[1].Outline.Parent);
+			Assert.Same(grid.Cols[0], grid.Cols[2].Outline.PrevColumn);
+		}
+
+		// Namen, die nicht alphabetisch stehen: ersetzt wird die Zeile/Spalte dieses Namens
+		[Fact]
+		public void AssigningByNameReplacesTheNamedRowOrColumn()
+		{
+			Grid grid = NewGrid(2, 2);
+			grid.Rows[0].Name = grid.Cols[0].Name = "z";
+			grid.Rows[1].Name = grid.Cols[1].Name = "a";
+			GridRow row = new GridRow();
+			GridCol col = new GridCol();
+			grid.Rows["a"] = row;
+			grid.Cols["a"] = col;
+			Assert.Same(row, grid.Rows[1]);
+			Assert.Same(col, grid.Cols[1]);
+			Assert.Equal("z", grid.Rows[0].Name);
+			Assert.Equal("z", grid.Cols[0].Name);
+		}
+
+		[Fact]
+		public void ClearingTheColumnsTakesTheirCellsFromTheRows()
+		{
+			Grid grid = NewGrid(3, 3);
+			grid.Cols.Clear();
+			grid.AddCols(2);
+			grid.Rows[1].Selected = true;
+			Assert.True(grid.Rows[1].Selected);
+			Assert.Equal(new[] {grid[0, 1], grid[1, 1]}, grid.Selection.Cells.Cast<GridCell>());
 		}
 	}
 }

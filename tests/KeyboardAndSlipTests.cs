@@ -144,6 +144,66 @@ namespace dalneVia.Tests
 			grid[2, 1].Value = "etc";
 			grid[2, 4].Value = "etc";
 			Assert.Same(grid.Rows[1], grid.Cols[2].Search("etc"));
+
+			PaintGrid header = GridTests.NewGrid(2, 1);
+			header.Rows[0].Fixed = true;
+			Assert.Null(header.Cols[1].Search("etc"));
+		}
+
+		static MouseEventArgs Left(int x, int y) { return new MouseEventArgs(MouseButtons.Left, 1, x, y, 0); }
+
+		// Maustaste auf dem +/- gedrückt und links oberhalb des Grids losgelassen
+		[Fact]
+		public void OutlineBoxReleasedOutsideTheGrid()
+		{
+			PaintGrid grid = Shown(3, 4);
+			grid.Cols[1].OutlineMode = true;
+			grid.Rows[2].Outline.AddChilds(1);
+			Rectangle cell = (Rectangle)Demo.Call(grid, "CellRect", 1, 2);
+			Point box = Enumerable.Range(cell.Left, cell.Width).SelectMany(x => Enumerable.Range(cell.Top, cell.Height).Select(y => new Point(x, y)))
+				.First(p => (bool)Demo.Call(grid, "IsOutlineClick", p.X, p.Y));
+			Demo.Call(grid, "OnMouseDown", Left(box.X, box.Y));
+			Demo.Call(grid, "OnMouseUp", Left(-5, -5));
+			Assert.True(grid.Rows[3].Visible);
+		}
+
+		[Fact]
+		public void HitTestOnTheHeaderOfAScrolledGrid()
+		{
+			PaintGrid grid = Shown(3, 100);
+			grid.TopRow = grid.Rows[30];
+			Point header = new Point(2 + 80 + 40, 2 + 8);
+			Cursor.Position = grid.PointToScreen(header);
+			Demo.Call(grid, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, header.X, header.Y, 0));
+			GridHitTestInfo info = grid.HitTest(header);
+			Assert.Equal(eHitTestType.FixedRow, info.Type);
+			Assert.Equal(0, info.Row);
+			Assert.Equal(1, info.Column);
+		}
+
+		// Zeile/Spalte, hinter der nur noch ihre Kinder stehen, ans Ende ziehen: sie bleibt, wo sie ist
+		[Fact]
+		public void DraggingARowOrColumnFollowedOnlyByItsChildren()
+		{
+			PaintGrid grid = Shown(2, 2);
+			grid.FixedRowType = eFixedRowType.Moveable;
+			grid.FixedColType = eFixedColType.Moveable;
+			grid.Rows[1].Outline.AddChilds(2);
+			grid.Cols[1].Outline.AddChilds(2);
+			for (int i = 2; i < 4; i++) grid.Rows[i].Visible = grid.Cols[i].Visible = true;
+			grid[1, 1].Value = "Eltern";
+
+			foreach (Point[] drag in new[] {
+				new[] {new Point(40, 2 + 16 + 4), new Point(40, 2 + 16 + 12), new Point(40, 2 + 3 * 16 + 10)},
+				new[] {new Point(2 + 80 + 10, 10), new Point(2 + 80 + 20, 10), new Point(2 + 3 * 80 + 50, 10)}})
+			{
+				Demo.Call(grid, "OnMouseDown", Left(drag[0].X, drag[0].Y));
+				Demo.Call(grid, "OnMouseMove", Left(drag[1].X, drag[1].Y));
+				Cursor.Position = grid.PointToScreen(drag[2]);
+				grid.PaintToBitmap();
+				Demo.Call(grid, "OnMouseUp", Left(drag[2].X, drag[2].Y));
+				Assert.Equal("Eltern", grid[1, 1].Value);
+			}
 		}
 
 		[Fact]
@@ -215,6 +275,7 @@ namespace dalneVia.Tests
 			}
 			Assert.Equal(name, dir.Rows[dir.FocusCell.Y].Outline.Parent[0].Value);
 			Assert.Equal("hier.txt", file["colName", 1].Text.Trim());
+
 			Directory.Delete(Path.Combine("/tmp", name), true);
 		}
 	}

@@ -58,7 +58,7 @@ namespace dalneVia
 				if(value.GetType() != typeof(GridCol))
 					throw new ArgumentException();
 
-				int idx = this.vKeyList.IndexOfKey(key);
+				int idx = this.Search(key);
 				if(idx == -1)
 					throw new ArgumentException();
 
@@ -98,7 +98,7 @@ namespace dalneVia
 		}
 		internal int Search(string colKey)
 		{
- 			return this.vKeyList.IndexOfKey(colKey);
+ 			return this.List.IndexOf(this.vKeyList[colKey]);
 		}
 
 		public void Insert(int index, Object col)
@@ -264,15 +264,22 @@ namespace dalneVia
 			}
 		}
 
+		protected override void OnClear()
+		{
+			// die Spalten sind nach dem Leeren der Liste nicht mehr erreichbar
+			for(int i = 0;i < this.List.Count; i++)
+				this[i].Dispose();
+
+			base.OnClear();
+		}
+
 		protected override void OnClearComplete()
 		{
 			if(vKeyList != null)
 				vKeyList.Clear();
 
-			for(int i = 0;i < this.List.Count; i++)
-				this[i].Dispose();
-
-			for(int i = 0;i < this.List.Count; i++)
+			// Zellen aller Zeilen (beim Schließen des Grids sind die Zeilen schon entfernt)
+			for(int i = 0;!vGrid.vDisposing && i < vGrid.Rows.Count; i++)
 			{
 				GridRow row			= vGrid.Rows[i];
 				for(int j = 0;j < row.Cells.Count; j++)
@@ -375,7 +382,7 @@ namespace dalneVia
 				if(value.GetType() != typeof(GridRow))
 					throw new ArgumentException();
 
-				int idx = this.vKeyList.IndexOfKey(key);
+				int idx = this.Search(key);
 				if(idx == -1)
 					throw new ArgumentException();
 
@@ -421,7 +428,7 @@ namespace dalneVia
 
 		internal int Search(string rowKey)
 		{
-			return this.vKeyList.IndexOfKey(rowKey);
+			return this.List.IndexOf(this.vKeyList[rowKey]);
 		}
 
 
@@ -669,7 +676,7 @@ namespace dalneVia
 				if(colKey == null || colKey == "")
 					throw new ArgumentException();
 
-				int colIdx = (this.vRow._Grid.Cols.vKeyList[colKey] as GridCol).Column;
+				int colIdx = this.vRow._Grid.Cols.Search(colKey);
 				if(colIdx == -1)
 					throw new ArgumentException();
 
@@ -799,12 +806,14 @@ namespace dalneVia
 			}
 		}
 
-		protected override void OnClearComplete()
+		protected override void OnClear()
 		{
-			vRow._Grid.Cells.vKeyList.Clear();
-			
+			// nur die Namen der Zellen dieser Zeile austragen
+			foreach(GridCell cell in this.List)
+				if(cell.Name != null && cell.Name != "")
+					vRow._Grid.Cells.vKeyList.Remove(cell.Name);
 
-			base.OnClearComplete();
+			base.OnClear();
 		}
 
 

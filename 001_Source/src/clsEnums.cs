@@ -17,7 +17,7 @@ namespace dalneVia
 		{
 			Keys							key		= (Keys)v;
 			CheckedListBox		chk		= new CheckedListBox();
-			Keys[]						modifiers = {Keys.ShiftKey, Keys.ControlKey, Keys.Alt};
+			Keys[]						modifiers = {Keys.Shift, Keys.Control, Keys.Alt};
 
 			chk.BorderStyle = BorderStyle.None;
 			foreach(Keys itm in modifiers)
@@ -29,8 +29,8 @@ namespace dalneVia
 			srv.DropDownControl(chk);
 
 			key	= 0;
-			if(chk.GetItemChecked(0)) key |= Keys.ShiftKey;
-			if(chk.GetItemChecked(1)) key |= Keys.ControlKey;
+			if(chk.GetItemChecked(0)) key |= Keys.Shift;
+			if(chk.GetItemChecked(1)) key |= Keys.Control;
 			if(chk.GetItemChecked(2)) key |= Keys.Alt;
 
 			return key; 

@@ -300,8 +300,8 @@ namespace dalneVia {
 		/// IEnumerable
 		/// </summary>
 		IEnumerator IEnumerable.GetEnumerator() {
-			//
-			return (IEnumerator)this;
+			// jeder Durchlauf mit eigenem Cursor
+			return (IEnumerator)new GridSelColCollection(vSel);
 		}
 
 

@@ -94,15 +94,16 @@ namespace dalneVia {
 			// Selekt nicht in den Fixies
 			if (vGrid!=null) if (vGrid.Cols!=null) if (vGrid.Rows!=null) {
 				//
+				// nur die linke/obere Kante verschieben, die rechte/untere bleibt
 				if (vSelection.X<vGrid.FixedColCount)
-					vSelection.X =  vGrid.FixedColCount;
+					vSelection = Rectangle.FromLTRB(vGrid.FixedColCount, vSelection.Y, vSelection.Right, vSelection.Bottom);
 				if (vSelection.Y<vGrid.FixedRowCount)
-					vSelection.Y = vGrid.FixedRowCount;
+					vSelection = Rectangle.FromLTRB(vSelection.X, vGrid.FixedRowCount, vSelection.Right, vSelection.Bottom);
 				if (vSelection.Right>vGrid.Cols.Count)
 					vSelection.Width = vGrid.Cols.Count-vSelection.X;
 				if (vSelection.Bottom>vGrid.Rows.Count)
 					vSelection.Height = vGrid.Rows.Count-vSelection.Y;
-				if (vSelection.Width<0 || vSelection.Height<0)
+				if (vSelection.Width<=0 || vSelection.Height<=0)
 					Clear();
 			}
 		}

@@ -163,6 +163,8 @@ using System.Windows.Forms;
 					vImageClose.Dispose();
 					vImageClose = null;
 				}
+				vSortUpImage.Dispose();
+				vSortDownImage.Dispose();
 			}
 			catch
 			{}
@@ -1428,7 +1430,7 @@ using System.Windows.Forms;
 			}
 			set
 			{
-				new System.NotSupportedException();
+				throw new System.NotSupportedException();
 			}
 		}
 
@@ -2076,7 +2078,7 @@ using System.Windows.Forms;
 		{
 			GridHitTestInfo info = new GridHitTestInfo();
 			int col, row;
-			if (PointToCell(pt.X, pt.Y, out col, out row))
+			if (MouseToCell(pt.X, pt.Y, out col, out row))
 			{
 				if (this.Cursor == Cursors.SizeWE) info.vType = eHitTestType.ColumnResize;
 				else if (this.Cursor == Cursors.SizeNS) info.vType = eHitTestType.RowResize;
@@ -3515,7 +3517,7 @@ using System.Windows.Forms;
 					case eMouseMode.Outline:
 					{
 						bool	hasChilds = false;
-						MouseToCell(x, y, out vTmpCellX, out vTmpCellY);
+						if (!MouseToCell(x, y, out vTmpCellX, out vTmpCellY)) break;
 
 						GridCol col = this.vColList[vTmpCellX];
 						GridRow row = this.vRowList[vTmpCellY];
@@ -3548,7 +3550,7 @@ using System.Windows.Forms;
 								vTmpCellX = vTmpMoveFrom.X + 1;
 								if (vTmpCellX >= this.Cols.Count - 1) 
 									vTmpMoveTo.X = vTmpMoveFrom.X;
-								while (Cols[vTmpCellX].Outline.Level > level) vTmpCellX++;
+								while (vTmpCellX < Cols.Count && Cols[vTmpCellX].Outline.Level > level) vTmpCellX++;
 								if (vTmpMoveTo.X < vTmpCellX) 
 									vTmpMoveTo.X = vTmpMoveFrom.X;
 							}
@@ -3584,7 +3586,7 @@ using System.Windows.Forms;
 							{
 								int level = this.Rows[vTmpMoveFrom.Y].Outline._Level;
 								vTmpCellY = vTmpMoveFrom.Y + 1;
-								while (Rows[vTmpCellY].Outline.Level > level) vTmpCellY++;
+								while (vTmpCellY < Rows.Count && Rows[vTmpCellY].Outline.Level > level) vTmpCellY++;
 								if (vTmpMoveTo.Y < vTmpCellY) 
 									vTmpMoveTo.Y = vTmpMoveFrom.Y;
 							}

@@ -37,9 +37,9 @@ namespace dalneVia
 		internal ControlDisplayInfo(Grid grd, Control ctrl, string propName)
 		{
 			vGrid = grd;
+			this.Init();
 			this.Control = ctrl;
 			this.PropertyName = propName;
-			this.Init();
 		}
 		private void Init()
 		{
@@ -91,11 +91,11 @@ namespace dalneVia
 		}
 		private void UpdatePropInfo()
 		{
+			vCtrlPropInfo = null;
 			if(vPropName != null  && vCtrl != null && vGrid != null)
 			{
 				if(vCellCtrl == null || vDockCtrl == null)
 					this.Init();
-				vCtrlPropInfo = null;
 				if(vPropName == string.Empty)
 					throw new ArgumentException("Illegal Propertyname");
 				vCtrlPropInfo = vCtrl.GetType().GetProperty(vPropName);

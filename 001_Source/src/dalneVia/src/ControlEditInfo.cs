@@ -48,9 +48,9 @@ namespace dalneVia
 		private ControlEditInfo(Grid grd, Control ctrl, string propName)
 		{
 			vGrid = grd;
+			this.Init();
 			this.Control = ctrl;
 			this.PropertyName = propName;
-			this.Init();
 		}
 		public override string ToString()
 		{
@@ -83,11 +83,11 @@ namespace dalneVia
 		}
 		private void UpdatePropInfo()
 		{
+			vCtrlPropInfo = null;
 			if(vPropName != null  && vCtrl != null)
 			{
 				if(vContainer == null || vTabStopButtton == null)
 					this.Init();
-				vCtrlPropInfo = null;
 				if(vPropName == string.Empty)
 					throw new ArgumentException("Illegal Propertyname");
 				vCtrlPropInfo = vCtrl.GetType().GetProperty(vPropName);
@@ -108,6 +108,12 @@ namespace dalneVia
 			{
 				vTabStopButtton.Dispose();
 				vTabStopButtton = null;
+			}
+			if(vContainer != null)
+			{
+				vContainer.Controls.Clear();
+				vContainer.Dispose();
+				vContainer = null;
 			}
 			vCtrlPropInfo = null;
 			vCtrl = null;

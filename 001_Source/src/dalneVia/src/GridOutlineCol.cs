@@ -137,7 +137,7 @@ namespace dalneVia
 			{
 				if(vLevel > 0)
 				{
-					for(int i = vCol.Index - 1; i > 0; i--)
+					for(int i = vCol.Index - 1; i >= 0; i--)
 						if(vCol._Grid.Cols[i].Outline.Level < vLevel) return vCol._Grid.Cols[i];
 				}
 				return null;
@@ -190,7 +190,7 @@ namespace dalneVia
 				GridColCollection cls = vCol._Grid.Cols;
 				int i;
 				int count = cls.Count;
-				for(i = vCol.Index - 1; i > 0; i--)
+				for(i = vCol.Index - 1; i >= 0; i--)
 				{
 					int level = cls[i].Outline.Level;
 					if(level == vLevel) 

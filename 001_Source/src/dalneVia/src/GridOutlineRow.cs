@@ -138,7 +138,7 @@ namespace dalneVia
 			{
 				if(vLevel > 0)
 				{
-					for(int i = vRow.Index - 1; i > 0; i--)
+					for(int i = vRow.Index - 1; i >= 0; i--)
 						if(vRow._Grid.Rows[i].Outline.Level < vLevel) return vRow._Grid.Rows[i];
 				}
 				return null;
@@ -191,7 +191,7 @@ namespace dalneVia
 				GridRowCollection rws = vRow._Grid.Rows;
 				int i;
 				int count = rws.Count;
-				for(i = vRow.Index - 1; i > 0; i--)
+				for(i = vRow.Index - 1; i >= 0; i--)
 				{
 					int level = rws[i].Outline.Level;
 					if(level == vLevel) 

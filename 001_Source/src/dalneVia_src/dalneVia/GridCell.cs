@@ -253,19 +253,21 @@ namespace dalneVia
 					ctrl.Visible = true;
 					dock.Visible = true;
 
-					// search for focus object
+					// search for focus object (the handlers stay on the edit control, AfterEdit removes them there)
+					Control focus = ctrl;
 					if (!ctrl.CanFocus && ctrl.HasChildren)
-						while ((ctrl = ctrl.GetNextControl(ctrl, true)) != null)
-							if (ctrl.CanFocus) break;
+						while ((focus = focus.GetNextControl(focus, true)) != null)
+							if (focus.CanFocus) break;
+					if (focus == null) focus = ctrl;
 					
 					if (setFocus)
 					{
-						grid.vCurrFocusControl = ctrl;
+						grid.vCurrFocusControl = focus;
 						grid.vCurrFocusControl.Tag = this;
-						if (ctrl.CanFocus) 
+						if (focus.CanFocus) 
 						{
-							ctrl.Focus();
-							ctrl.Select();
+							focus.Focus();
+							focus.Select();
 						}
 					}
 
@@ -1098,7 +1100,6 @@ namespace dalneVia
 			{
 				if (vCursor != null) 
 				{
-					vCursor.Dispose();
 					vCursor = Cursors.Default;
 				}
 				if (value != null) vCursor = value;
@@ -1952,6 +1953,11 @@ namespace dalneVia
 				innerWidth = width - cellPadding.Left - cellPadding.Right;
 				innerHeight = height - cellPadding.Top - cellPadding.Bottom;
 				{
+					if (focus && grid.FocusCellDraw == eFocusCellDraw.Color)
+					{
+						brsh = _BackColorFocus;
+						fBrsh = _ForeColorFocus;
+					}
 					if (containsMouse && Control.MouseButtons == MouseButtons.None)
 					{
 						Point posCursor = grid.PointToClient(Control.MousePosition);
@@ -1965,11 +1971,6 @@ namespace dalneVia
 							if (_BackColorHover != Color.Empty) brsh = _BackColorHover;
 							if (_ForeColorHover != Color.Empty) fBrsh = _ForeColorHover;
 						}
-					}
-					else if (focus && grid.FocusCellDraw == eFocusCellDraw.Color)
-					{
-						brsh = _BackColorFocus;
-						fBrsh = _ForeColorFocus;
 					}
 
 					if (selected)

@@ -69,10 +69,10 @@ namespace dalneVia
       Init();
     }
 
-    public new void Dispose()
+    protected override void Dispose(bool disposing)
     {
-      Close();
-      base.Dispose();
+      if (disposing) Close();
+      base.Dispose(disposing);
     }
 
     internal void Init()
@@ -252,7 +252,7 @@ namespace dalneVia
     {
       GridRow retval = null;
       int rc = vGrid.Rows.Count;
-      if ((startRow < 0) || (startRow >= rc))
+      if ((startRow < 0) || (startRow > rc))
         throw new ArgumentException();
       for (int i = startRow; i < rc; i++)
       {
@@ -436,7 +436,6 @@ namespace dalneVia
       {
         if (vCursor != null)
         {
-          vCursor.Dispose();
           vCursor = Cursors.Default;
         }
         if (value != null) vCursor = value;
@@ -579,7 +578,7 @@ namespace dalneVia
       }
       set
       {
-        string oldname = vName;
+        string oldname = Name;
         if (DesignMode || Site != null)
         {
           vName = Site.Name;

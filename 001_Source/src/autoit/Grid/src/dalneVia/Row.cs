@@ -90,11 +90,11 @@ namespace dalneVia
 
     #region Destructor
 
-    public void Dispose()
+    protected override void Dispose(bool disposing)
     {
-      this.Close();
+      if (disposing) this.Close();
       
-      base.Dispose();
+      base.Dispose(disposing);
     }
 
     #endregion Destructor
@@ -510,7 +510,6 @@ namespace dalneVia
       {
         if (vCursor != null)
         {
-          vCursor.Dispose();
           vCursor = Cursors.Default;
         }
         if (value != null)
@@ -776,7 +775,7 @@ namespace dalneVia
       }
       set
       {
-        string       vOldName = vName;
+        string       vOldName = this.Name;
         if (this.DesignMode || this.Site != null)
         {
           vName = this.Site.Name;
