@@ -172,6 +172,14 @@ namespace dalneVia.Tests
 			Assert.Equal("Europa", grid[1, 2].Value);
 			Assert.Equal("2003", grid[5, 1].Value);
 			Assert.True(grid.Cols[2].Outline.HasChild);
+
+			// Europa, dann Afrika aufklappen: jede Region bekommt ihre Länder; die Zeile unter Asien hat keine
+			grid.Rows[2].Outline.OpenChild();
+			int afrika = Enumerable.Range(3, grid.Rows.Count - 3).First(r => "Afrika".Equals(grid[1, r].Value));
+			grid.Rows[afrika].Outline.OpenChild();
+			Assert.Equal("Kenia", grid[1, afrika + 1].Value);
+			grid.Rows[grid.Rows.Count - 1].Outline.OpenChild();
+			Assert.Null(grid.Rows[grid.Rows.Count - 1].Outline.FirstChild);
 		}
 
 		[Fact]
@@ -243,6 +251,20 @@ namespace dalneVia.Tests
 			clsGridCar car = (clsGridCar)grid["colDispEditUserctrl", 1].Value;
 			Assert.Equal(new Size(120, 72), car.Bild.Size);
 			Assert.IsType<usrCar>(grid.Cols["colDispEditUserctrl"].ControlDisplayInfo.Control);
+
+			// die Baujahre stehen deutsch in der Liste, auch auf einem Rechner, der den Monat voranstellt
+			System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+			System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
+			try
+			{
+				grid = G(Demo.Open("Controls", "Usercontrol"), "grdDispEdit");
+			}
+			finally
+			{
+				System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+			}
+			Assert.All(Enumerable.Range(1, grid.Rows.Count - 1), r => Assert.Contains(((clsGridCar)grid["colDispEditUserctrl", r].Value).Baujahr.Year,
+				new[] {1982, 1983, 1992, 1994, 1997, 1999, 2000, 2002, 2004, 2005}));
 		}
 
 		[Fact]
@@ -251,6 +273,7 @@ namespace dalneVia.Tests
 			Grid grid = G(Demo.Open("Controls", "Controls"));
 			Assert.IsType<TrackBar>(grid.Cols["colTrackBar"].ControlEditInfo.Control);
 			Assert.Contains("Festbreitenschrift", ((RichTextBox)grid.Cols["colRichTextBox"].ControlDisplayInfo.Control).Text);
+			Assert.Equal(BorderStyle.None, ((Grid)grid.Cols["colGrid"].ControlDisplayInfo.Control).BorderStyle);
 		}
 
 		[Fact]
@@ -281,6 +304,15 @@ namespace dalneVia.Tests
 			Demo.Find<MenuItem>(form, "mnuPaste").PerformClick();
 			Assert.Equal(rows + 2, list.Rows.Count);
 			Assert.Equal("Hans", list["colVorname", list.Rows["rowLast"].Row - 1].Text);
+
+			// Klick auf die leere Zeile, dann nur ein Vorname: die neue Adresse hat keinen Geburtstag
+			Demo.Find<DateTimePicker>(form, "dteGeburtstag").Value = new DateTime(1980, 5, 1);
+			Demo.Click(list, 1, list.Rows["rowLast"].Row);
+			first.Focus();
+			first.Text = "Ohne";
+			Demo.Find<TextBox>(form, "txtNachname").Focus();
+			Assert.Equal("Ohne", list["colVorname", list.Rows["rowLast"].Row - 1].Text);
+			Assert.Equal(0, ((DateTime)list["colGeburtstag", list.Rows["rowLast"].Row - 1].Value).Ticks);
 		}
 
 		[Fact]
@@ -289,6 +321,22 @@ namespace dalneVia.Tests
 			Form form = Demo.Open("Clones", "Tetris");
 			Assert.Equal(5, Demo.Find<ImageList>(form, "imgList").Images.Count);
 			Assert.NotNull(Demo.Find<Button>(form, "button1").Image);
+
+			// der liegende lange Stein eine Zeile über dem Boden lässt sich nicht drehen
+			frmTetris tetris = (frmTetris)form;
+			tetris.PauseClick(null, EventArgs.Empty);
+			Set(tetris, "vCurrCube", 3);
+			Set(tetris, "vCurrCubeBits", new[] {"    ", "####", "    ", "    "});
+			Set(tetris, "vCurrPosX", 6);
+			Set(tetris, "vCurrPosY", 22);
+			tetris.DrawCube();
+			tetris.RotaClick(null, EventArgs.Empty);
+			Assert.Equal("####", Demo.Find<string[]>(tetris, "vCurrCubeBits")[1]);
+		}
+
+		static void Set(Form form, string field, object value)
+		{
+			form.GetType().GetField(field, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(form, value);
 		}
 
 		[Fact]
@@ -297,6 +345,14 @@ namespace dalneVia.Tests
 			Form form = Demo.Open("Clones", "Sweeper");
 			Grid grid = G(form);
 			Assert.Equal(13, Demo.Find<ImageList>(form, "imgList").Images.Count);
+
+			// eine markierte Mine explodiert beim Linksklick nicht
+			frmSweeper sweeper = (frmSweeper)form;
+			Point mine = Enumerable.Range(0, 24 * 16).Select(i => new Point(i % 24, i / 24)).First(p => sweeper.IsFieldMine(p.X, p.Y));
+			sweeper.DefuseMine(mine.X, mine.Y);
+			Demo.Click(grid, mine.X, mine.Y);
+			Assert.True(Demo.Find<Timer>(form, "tmeTime").Enabled);
+			Assert.True(sweeper.IsFieldDefused(mine.X, mine.Y));
 			Color closed = grid[5, 5].Image is Bitmap b ? b.GetPixel(8, 8) : Color.Empty;
 			Demo.Click(grid, 5, 5);
 			Assert.NotEqual(closed, ((Bitmap)grid[5, 5].Image).GetPixel(2, 2));

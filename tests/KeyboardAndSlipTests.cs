@@ -276,6 +276,17 @@ namespace dalneVia.Tests
 			Assert.Equal(name, dir.Rows[dir.FocusCell.Y].Outline.Parent[0].Value);
 			Assert.Equal("hier.txt", file["colName", 1].Text.Trim());
 
+			// ein Ordner verschwindet, nachdem Baum und Liste ihn zeigen: Doppelklick und Aufklappen bleiben ohne Fehler
+			Directory.CreateDirectory(Path.Combine("/tmp", name, "usr", "weg", "tief"));
+			dir.TopRow = dir.Rows[dir.FocusCell.Y];
+			Demo.DoubleClick(dir, 0, dir.FocusCell.Y);
+			int weg = Enumerable.Range(1, file.Rows.Count - 1).First(r => file["colName", r].Text.Trim() == "weg");
+			Directory.Delete(Path.Combine("/tmp", name, "usr", "weg"), true);
+			Demo.DoubleClick(file, 0, weg);
+			Assert.Equal("weg", dir[0, dir.FocusCell.Y].Value);
+			Assert.Single(file.Rows);
+			dir.Rows[dir.FocusCell.Y].Outline.OpenChild();
+			Assert.Null(dir.Rows[dir.FocusCell.Y].Outline.FirstChild);
 			Directory.Delete(Path.Combine("/tmp", name), true);
 		}
 	}

@@ -60,8 +60,8 @@ namespace grdDemo.frm
 
 			tip = tip + vVorname + " " + vNachname + nl;
 			tip = tip + vStrasse + nl;
-			tip = tip + vPlz.ToString() + " " + vStadt;
-			if (tip.Length > 5)
+			tip = tip + (vPlz == 0 ? "" : vPlz.ToString()) + " " + vStadt;
+			if (tip.Trim().Length > 0)
 				grd.Rows[rw].ToolTipText = tip;
 			else
 				grd.Rows[rw].ToolTipText = null;
@@ -83,7 +83,7 @@ namespace grdDemo.frm
 			frm.txtInternet.Text = vInternet;
 			frm.txtEmail.Text = vEmail;
 			if (vGeburtstag.Ticks == 0)
-				frm.dteGeburtstag.Value = DateTime.Today;
+				frm.dteGeburtstag.Value = NoBirthday(frm);
 			else
 				frm.dteGeburtstag.Value = vGeburtstag;
 		}
@@ -110,7 +110,14 @@ namespace grdDemo.frm
 			vMobil = frm.txtMobil.Text;
 			vInternet = frm.txtInternet.Text;
 			vEmail = frm.txtEmail.Text;
-			vGeburtstag = frm.dteGeburtstag.Value;
+			if (vGeburtstag.Ticks != 0 || frm.dteGeburtstag.Value != NoBirthday(frm))
+				vGeburtstag = frm.dteGeburtstag.Value;
+		}
+
+		// Datum, das das Formular ohne Geburtstag zeigt: heute, oder das letzte, das es annimmt
+		private static DateTime NoBirthday(frmAdr frm)
+		{
+			return DateTime.Today < frm.dteGeburtstag.MaxDate ? DateTime.Today : frm.dteGeburtstag.MaxDate;
 		}
 	}
 }

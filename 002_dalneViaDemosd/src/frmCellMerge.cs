@@ -38,88 +38,93 @@ namespace grdDemo.frm
 		public void Init ()
 		{
 			System.Drawing.Graphics g = CreateGraphics(); 
-
-			Bitmap picture;
-			GridRow r;
-			string[] values;
-
-			string strRow1 = "Marke,Modell,Preis,Abgas,Farbe,Baujahr,Bild"; // 7 Spalten
-			string strRow2 = "Name,Name,Preis,Abgas,Farbe,Datum,Bild"; // 7 Spalten
-			string[] data = 
+			try
 			{
-				"BMW,1er,320,wenig,wenig,2002,bmw1er_1",
-				"BMW,3er,455,mittel,schwarz,2000,bmw3er_1",
-				"BMW,5er,582,viel,silber,2000,bmw5er_1",
-				"VW,Polo,212,mittel,silber,2002,polo_1",
-				"VW,Polo,218,mittel,mittel,2003,polo_2",
-				"VW,Polo,212,mittel,schwarz,2001,polo_3",
-				"7,Golf,304,viel,silber,2002,golf_1",
-				"VW,Golf,288,gelb,gelb,2002,golf_2",
-				"VW,Passat,438,viel,grün,2002,passat_1",
-				"Mercedes,A140,225,viel,silber,2001,mb140_1",
-				"Mercedes,A140,220,viel,silber,2002,mb140_2",
-				"Mercedes,SLK,512,sehr viel,schwarz,2002,mbSlk_1",
-				"Posche,Boxster,630,schwarz,schwarz,2001,boxster_1",
-				"Posche,Boxster,612,schwarz,schwarz,2003,boxster_2",
-				"Ford,Ka,218,mittel,blau,2002,ka_1",
-				"Ford,Ka,240,mittel,rot,2003,ka_2",
-				"Smart,ForTwo,185,wenig,schwarz,2003,smart_1",
-				"Smart,ForTwo,197,wenig,grau,2003,smart_2"
-			};
 
-			grid.StringAlignHorz = grid.StringAlignVert = eContentAlign.Center;
-			grid.CellPadding.All = 4;
+				Bitmap picture;
+				GridRow r;
+				string[] values;
 
-			foreach (GridCol col in grid.Cols)
-			{
-				col.CellMerge = true;
-				col.Name = null;
-			}
-			// Titelzeile
-			int i = 1;
-			foreach(string s in strRow1.Split(','))
-			{
-				grid[i, 0].Value = s;
-				grid.Cols[i++].Name = "col" + s;
-			}
-			// ErgänzungsZeile
-			i = 1;
-			foreach(string s in strRow2.Split(','))
-				grid[i++, 1].Value = s;
-
-			//ArtikelZeilen
-			foreach(string sd in data)
-			{
-				grid.AddRows(1);
-				r = grid.Rows[grid.Rows.Count - 1];
-				values = sd.Split(',');
-				i = 1;
-				foreach(string s in values)
+				string strRow1 = "Marke,Modell,Preis,Abgas,Farbe,Baujahr,Bild"; // 7 Spalten
+				string strRow2 = "Name,Name,Preis,Abgas,Farbe,Datum,Bild"; // 7 Spalten
+				string[] data = 
 				{
-					if (s.IndexOf("_") == -1)
-					{
-						r[i++].Value = s;
-					}
-					else 
-					{
-						string exeDir = Application.StartupPath;
-						exeDir += "/pics/cars/" + s + ".jpg";
-						picture = new Bitmap(exeDir);
+					"BMW,1er,320,wenig,wenig,2002,bmw1er_1",
+					"BMW,3er,455,mittel,schwarz,2000,bmw3er_1",
+					"BMW,5er,582,viel,silber,2000,bmw5er_1",
+					"VW,Polo,212,mittel,silber,2002,polo_1",
+					"VW,Polo,218,mittel,mittel,2003,polo_2",
+					"VW,Polo,212,mittel,schwarz,2001,polo_3",
+					"VW,Golf,304,viel,silber,2002,golf_1",
+					"VW,Golf,288,gelb,gelb,2002,golf_2",
+					"VW,Passat,438,viel,grün,2002,passat_1",
+					"Mercedes,A140,225,viel,silber,2001,mb140_1",
+					"Mercedes,A140,220,viel,silber,2002,mb140_2",
+					"Mercedes,SLK,512,sehr viel,schwarz,2002,mbSlk_1",
+					"Posche,Boxster,630,schwarz,schwarz,2001,boxster_1",
+					"Posche,Boxster,612,schwarz,schwarz,2003,boxster_2",
+					"Ford,Ka,218,mittel,blau,2002,ka_1",
+					"Ford,Ka,240,mittel,rot,2003,ka_2",
+					"Smart,ForTwo,185,wenig,schwarz,2003,smart_1",
+					"Smart,ForTwo,197,wenig,grau,2003,smart_2"
+				};
 
-						r.Height = (int)(g.DpiY * picture.Height /picture.VerticalResolution);
-						int wNew = (int)(g.DpiX * picture.Width / picture.HorizontalResolution);
-						if (grid.Cols["colBild"].Width < wNew)
-							grid.Cols["colBild"].Width = wNew;
+				grid.StringAlignHorz = grid.StringAlignVert = eContentAlign.Center;
+				grid.CellPadding.All = 4;
 
-						r[i].Image = picture;
-						i++;
+				foreach (GridCol col in grid.Cols)
+				{
+					col.CellMerge = true;
+					col.Name = null;
+				}
+				// Titelzeile
+				int i = 1;
+				foreach(string s in strRow1.Split(','))
+				{
+					grid[i, 0].Value = s;
+					grid.Cols[i++].Name = "col" + s;
+				}
+				// ErgänzungsZeile
+				i = 1;
+				foreach(string s in strRow2.Split(','))
+					grid[i++, 1].Value = s;
+
+				//ArtikelZeilen
+				foreach(string sd in data)
+				{
+					grid.AddRows(1);
+					r = grid.Rows[grid.Rows.Count - 1];
+					values = sd.Split(',');
+					i = 1;
+					foreach(string s in values)
+					{
+						if (s.IndexOf("_") == -1)
+						{
+							r[i++].Value = s;
+						}
+						else 
+						{
+							string exeDir = Application.StartupPath;
+							exeDir += "/pics/cars/" + s + ".jpg";
+							picture = new Bitmap(exeDir);
+
+							r.Height = (int)(g.DpiY * picture.Height /picture.VerticalResolution);
+							int wNew = (int)(g.DpiX * picture.Width / picture.HorizontalResolution);
+							if (grid.Cols["colBild"].Width < wNew)
+								grid.Cols["colBild"].Width = wNew;
+
+							r[i].Image = picture;
+							i++;
+						}
 					}
 				}
+				foreach (GridRow row in grid.Rows)
+					row.CellMerge = true;
 			}
-			foreach (GridRow row in grid.Rows)
-				row.CellMerge = true;
-
-			g.Dispose();
+			finally
+			{
+				g.Dispose();
+			}
 		}
 
 		/// <summary>

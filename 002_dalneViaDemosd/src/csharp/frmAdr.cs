@@ -742,19 +742,25 @@ namespace grdDemo.frm {
 		private void DoLoad() {
 			string vPathToFile = System.Environment.CurrentDirectory + "\\tblAdr.dat";
 			BinaryFormatter vFormatter = new BinaryFormatter();
+			FileStream	vStreamRead = null;
 			try {
 				int vRows;
-				FileStream	vStreamRead = new FileStream(vPathToFile, FileMode.Open);
+				vStreamRead = new FileStream(vPathToFile, FileMode.Open);
 				vRows = (int)vFormatter.Deserialize(vStreamRead);
 				grdList.AddRows(vRows, grdList.FixedRowCount);
 				for(int i = 0; i < vRows; i++) {
 					clsAdr x = (clsAdr)vFormatter.Deserialize(vStreamRead);
 					x.Display(grdList, grdList.FixedRowCount + i);
 				}
-				vStreamRead.Close();
 				vChanged = false;
 			}
-			catch {}
+			catch(FileNotFoundException) {}
+			catch(Exception ex) {
+				MessageBox.Show(this, ex.Message, "Laden...", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+			}
+			finally {
+				if(vStreamRead != null) vStreamRead.Close();
+			}
 		}
 
 		private void btnSave_Click(object sender, System.EventArgs e) {
@@ -763,14 +769,18 @@ namespace grdDemo.frm {
 			string vPathToFile = System.Environment.CurrentDirectory + "\\tblAdr.dat";
 			BinaryFormatter vFormatter = new BinaryFormatter();
 			FileStream	vStreamWrite = new FileStream(vPathToFile, FileMode.OpenOrCreate);
-			vFormatter.Serialize(vStreamWrite, vRows);
-			for(int i = 0; i < grdList.Rows.Count; i++) {
-				if(grdList.Rows[i].Tag != null) {
-					w = grdList.Rows[i].Tag as clsAdr;
-					vFormatter.Serialize(vStreamWrite, w);
+			try {
+				vFormatter.Serialize(vStreamWrite, vRows);
+				for(int i = 0; i < grdList.Rows.Count; i++) {
+					if(grdList.Rows[i].Tag != null) {
+						w = grdList.Rows[i].Tag as clsAdr;
+						vFormatter.Serialize(vStreamWrite, w);
+					}
 				}
 			}
-			vStreamWrite.Close();
+			finally {
+				vStreamWrite.Close();
+			}
 			vChanged = false;
 		}
 

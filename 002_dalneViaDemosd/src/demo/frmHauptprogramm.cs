@@ -29,7 +29,7 @@ namespace grdDemo.frm
 		}
 
 
-		[Category("Behavior"), DefaultValue(true)]
+		[Category("Behavior"), DefaultValue("")]
 		public virtual string ToolTip {
 			get { return vToolTip.GetToolTip(this) ; }
 			set { vToolTip.SetToolTip(this, value) ; }
@@ -143,6 +143,7 @@ namespace grdDemo.frm
 				bufgraphics.Dispose();
 				buffer.Dispose();
 			}
+			else base.OnPaint (e);
 		}
 	}
 }

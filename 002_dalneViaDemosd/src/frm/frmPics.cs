@@ -35,27 +35,33 @@ namespace grdDemo.frm
 		public void Init() {
 			string[] aPics = new string[18] {"bmw1er_1","bmw3er_1","bmw5er_1","polo_1","polo_2","polo_3","golf_1","golf_2","passat_1","mb140_1","mb140_2","mbSlk_1","boxster_1","boxster_2","ka_1","ka_2","smart_1","smart_2"};
 			Graphics g = grid.CreateGraphics();
-			Bitmap picture;
-			GridRow r;
-
-			grid["colName", 0].Value = "Name";
-			grid["colBild", 0].Value = "Bild";
-
-			foreach (string s in aPics)
+			try
 			{
-				grid.AddRows(1);
-				r = grid.Rows[grid.Rows.Count - 1];
-				picture = new Bitmap(Application.StartupPath + "/pics/cars/" + s + ".jpg");
+				Bitmap picture;
+				GridRow r;
 
-				r.Height = (int)(g.DpiY * picture.Height / picture.VerticalResolution);
-				int wNew = (int)(g.DpiX * picture.Width / picture.HorizontalResolution);
-				if (colBild.Width < wNew)
-					colBild.Width = wNew;
+				grid["colName", 0].Value = "Name";
+				grid["colBild", 0].Value = "Bild";
 
-				r["colName"].Value = s;
-				r["colBild"].Image = picture;
+				foreach (string s in aPics)
+				{
+					grid.AddRows(1);
+					r = grid.Rows[grid.Rows.Count - 1];
+					picture = new Bitmap(Application.StartupPath + "/pics/cars/" + s + ".jpg");
+
+					r.Height = (int)(g.DpiY * picture.Height / picture.VerticalResolution);
+					int wNew = (int)(g.DpiX * picture.Width / picture.HorizontalResolution);
+					if (colBild.Width < wNew)
+						colBild.Width = wNew;
+
+					r["colName"].Value = s;
+					r["colBild"].Image = picture;
+				}
 			}
-			g.Dispose();
+			finally
+			{
+				g.Dispose();
+			}
 		}
 
 		#region Vom Windows Form-Designer generierter Code

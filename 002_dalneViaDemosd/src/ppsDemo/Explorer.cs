@@ -209,7 +209,11 @@ namespace grdDemo.frm
 		}
 		public bool HasDir(DirectoryInfo dir)
 		{
-			return dir.GetDirectories().Length>0;
+			try
+			{
+				return dir.GetDirectories().Length>0;
+			}
+			catch{return false;};
 		}
 
 		public FileSystemInfo[] ReadDirectory(DirectoryInfo dir)
@@ -222,16 +226,20 @@ namespace grdDemo.frm
 				Array.Sort(s, items);
 				return items;
 			} 
-			catch{return null;};
+			catch{return new FileSystemInfo[0];};
 		}
 
 		public FileSystemInfo[] ReadFiles(DirectoryInfo dir)
 		{
-			FileSystemInfo[] items = dir.GetFiles();
-			string[]s = new string[items.Length];
-			for(int i=0; i<items.Length; i++) s[i] = items[i].Name;
-			Array.Sort(s, items);
-			return items;
+			try
+			{
+				FileSystemInfo[] items = dir.GetFiles();
+				string[]s = new string[items.Length];
+				for(int i=0; i<items.Length; i++) s[i] = items[i].Name;
+				Array.Sort(s, items);
+				return items;
+			} 
+			catch{return new FileSystemInfo[0];};
 		}
 		#endregion
     #region Grid1: Directory

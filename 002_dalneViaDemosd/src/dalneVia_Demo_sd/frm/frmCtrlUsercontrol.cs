@@ -74,7 +74,7 @@ namespace grdDemo.frm
 					modell = aModelle[rnd.Next(aModelle.Length)];
 					hersteller = rnd.Next(aHersteller.Length);
 					farbe = Color.FromName(aFarbe[rnd.Next(aFarbe.Length)]);
-					datum = System.DateTime.Parse(aDatum[rnd.Next(aDatum.Length)]);
+					datum = System.DateTime.Parse(aDatum[rnd.Next(aDatum.Length)], new System.Globalization.CultureInfo("de-DE"));
 					pic = new Bitmap(startupPath+@"/pics/cars/"+aPics[rnd.Next(aPics.Length)]+".jpg");
 																													 
 					row["colDispEditUserctrl"].Value = new clsGridCar(modell,hersteller,farbe,datum,pic);

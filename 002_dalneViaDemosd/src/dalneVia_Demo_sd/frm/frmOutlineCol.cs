@@ -70,6 +70,7 @@ namespace grdDemo.frm {
 				this.grid.Cols[1].Fixed = this.grid.Cols[2].Fixed = true;
 				this.grid.Cols[3].BackColorCell = Color.FromKnownColor(KnownColor.Gold);
 				int color, idx;
+				this.grid.LevelColors.Clear();
 				for(int i=0; i<8; i++) {
 					color = 255 - i * 8;
 					this.grid.LevelColors.Add(new dalneVia.GridColor(Color.FromArgb(color,color,color)));

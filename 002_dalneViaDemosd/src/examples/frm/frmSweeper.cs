@@ -148,6 +148,8 @@ namespace grdDemo.frm
 			Bitmap bm= new Bitmap((Bitmap)this.imgList.Images[bm_mine]);
 			x= e.X/16; y= e.Y/16;
 			
+			// markiertes Feld?
+			if( this.IsFieldDefused(x,y) )  return ;
 			if( this.IsFieldMine(x,y) )
 			{
 				// stop game
@@ -165,12 +167,11 @@ namespace grdDemo.frm
 			}
 
 			// simple field?
-			if( this.IsFieldDefused(x,y) )  return ;
 			int num= this.CountMines(x,y);
 			if(num==0)
 				this.OpenArea(x,y);
-			else if(num<7)
-				grid[x,y].Image= new Bitmap((Bitmap)this.imgList.Images[3+num]);
+			else
+				this.DisplayMine(x,y);
 			return;
 		}
 
@@ -202,6 +203,7 @@ namespace grdDemo.frm
 			GridCell cell= this.getField(xPos,yPos);
 			int num= int.Parse(this.labMines.Text);
 			
+			if( !this.IsFieldClosed(xPos, yPos) && !this.IsFieldMine(xPos, yPos) ) return;	// schon geöffnet
 			if( this.IsFieldDefused(xPos, yPos) ) 
 			{
 				cell.Tag= ((string)cell.Tag).Substring(0,1);
@@ -222,6 +224,7 @@ namespace grdDemo.frm
 			int anz= this.CountMines(xPos, yPos);
 			GridCell cell= this.getField(xPos, yPos);
 			
+			if( this.IsFieldDefused(xPos, yPos) ) this.labMines.Text= (int.Parse(this.labMines.Text)+1).ToString();	// Markierung wird aufgedeckt
 			if(anz==0)
 			{
 				cell.Image= new Bitmap((Bitmap)this.imgList.Images[bm_nomine]);

@@ -28,6 +28,7 @@ namespace grdDemo.frm {
 			this.ResumeLayout(false);
 		}
 		public GridInGrid() {
+			InitializeComponent();
 			Random randomNumber= new Random();
 			this.AddCols(4);
 			this.AddRows(50);

@@ -203,10 +203,14 @@ namespace grdDemo.frm
 
 
 			if(grid.Cols[e.Column].OutlineMode){
+				// Nummer der Region: Zeilen der obersten Ebene ab Europa, aufgeklappte Länder zählen nicht
+				int region = -1;
+				for(int rw=2; rw<=e.Row; rw++) if(grid.Rows[rw].Outline.Level == 0) region++;
+				if(region > 3) return;		// die Zeile unter Asien hat keine Länder
 				grid.Rows[e.Row].Outline.AddChilds(4);
 				for(int col=2; col<6; col++){
 					for(int rw=0; rw<4; rw++){
-						grid[1,rw+e.Row+1].Value = cont[e.Row-2,rw];
+						grid[1,rw+e.Row+1].Value = cont[region,rw];
 						grid[col, rw + e.Row + 1].Value = rnd.Next(10000);
 					}
 				}
@@ -223,7 +227,7 @@ namespace grdDemo.frm
 
 		private void richTextBox1_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
-			System.Diagnostics.Debugger.Break();
+			if(System.Diagnostics.Debugger.IsAttached) System.Diagnostics.Debugger.Break();
 		}
 	}
 }

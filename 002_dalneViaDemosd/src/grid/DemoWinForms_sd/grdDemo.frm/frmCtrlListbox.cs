@@ -255,7 +255,7 @@ namespace grdDemo.frm {
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.Name = "frmCtrlListboxbox";
-            this.Text = "frmCtrlCheckbox";
+            this.Text = "frmCtrlListbox";
             this.ResumeLayout(false);
         }
         #endregion

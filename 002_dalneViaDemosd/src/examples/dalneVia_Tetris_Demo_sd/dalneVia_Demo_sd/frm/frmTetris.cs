@@ -163,9 +163,12 @@ namespace grdDemo.frm
 					if(vCubesDone == 25) NewLevel();
 					GetNewCube();
 					// und weiter geht`s
-				} else {
+				}
+				if(KeepY <= 1 || CollisionCheck()) {		// oben angekommen, oder kein Platz für den neuen Cube
+					DisplayState();
 					tmeTime.Stop();
 					MessageBox.Show(this, "The End");
+					return;
 				}
 			}
 
@@ -248,6 +251,7 @@ namespace grdDemo.frm
 					if(GetCubeBit(y, x)) {
 						xPos = vCurrPosX + x;
 						yPos = vCurrPosY + y;
+						if(yPos > HEIGHT) return true;		// unter dem Boden
 						gCell = GetCell(yPos, xPos);
 						if(gCell.BackColorCell != Color.White) return true;
 					}
@@ -342,6 +346,7 @@ namespace grdDemo.frm
 		public void PauseClick(object sender, System.EventArgs e) {
 			if(!tmeTime.Enabled) tmeTime.Start();
 			else tmeTime.Stop();
+			DisplayState();
 		}
 
 		public void DownClick(object sender, System.EventArgs e) {
