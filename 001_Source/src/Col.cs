@@ -224,10 +224,10 @@ namespace dalneVia
       {
         int rowstart = vGrid.FixedRowCount;
         int i;
-        int rowcount = vGrid.Cols.Count;
+        int colCount = vGrid.Cols.Count;
         GridSortEntry sort = new GridSortEntry(null);
 
-        for (i = 0; i < rowcount; i++)
+        for (i = 0; i < colCount; i++)
           vGrid.Cols[i].vSortDirection = eSortDirection.None;
         vSortDirection = dir;
         sort.SortByColumn(vGrid, vCol, rowstart, 0);

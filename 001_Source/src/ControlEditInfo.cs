@@ -27,7 +27,7 @@ namespace dalneVia
 		[NonSerialized]
 		private Control vCtrl = null;
 		[NonSerialized]
-		private Button vTabStopButtton = null;
+		private Button vTabStopButton = null;
 		[NonSerialized]
 		private ContainerControl vContainer = null;
 		private string vPropName = null;
@@ -70,14 +70,14 @@ namespace dalneVia
 				vContainer.DockPadding.All = 0;
 				vContainer.Visible = false;
 			}
-			if(vTabStopButtton == null)
+			if(vTabStopButton == null)
 			{
-				vTabStopButtton = new Button();
-				vTabStopButtton.Name = "TabStopButtton";
-				vTabStopButtton.TabStop = true;
-				vTabStopButtton.Left = -vTabStopButtton.Width;
-				vTabStopButtton.Visible = false;
-				vContainer.Controls.Add(vTabStopButtton);
+				vTabStopButton = new Button();
+				vTabStopButton.Name = "TabStopButton";
+				vTabStopButton.TabStop = true;
+				vTabStopButton.Left = -vTabStopButton.Width;
+				vTabStopButton.Visible = false;
+				vContainer.Controls.Add(vTabStopButton);
 			}
 			vGrid.Controls.Add(vContainer);
 		}
@@ -86,7 +86,7 @@ namespace dalneVia
 			vCtrlPropInfo = null;
 			if(vPropName != null  && vCtrl != null)
 			{
-				if(vContainer == null || vTabStopButtton == null)
+				if(vContainer == null || vTabStopButton == null)
 					this.Init();
 				if(vPropName == string.Empty)
 					throw new ArgumentException("Illegal Propertyname");
@@ -97,17 +97,17 @@ namespace dalneVia
 			if(vCtrl != null  && !vContainer.Controls.Contains(vCtrl))
 			{
 				vContainer.Controls.Clear();
-				vContainer.Controls.Add(vTabStopButtton);
+				vContainer.Controls.Add(vTabStopButton);
 				vContainer.Controls.Add(vCtrl);
 			}
 			
 		}
 		public void Dispose()
 		{
-			if(vTabStopButtton != null)
+			if(vTabStopButton != null)
 			{
-				vTabStopButtton.Dispose();
-				vTabStopButtton = null;
+				vTabStopButton.Dispose();
+				vTabStopButton = null;
 			}
 			if(vContainer != null)
 			{
@@ -212,9 +212,9 @@ namespace dalneVia
 		{
 			this.vPropName = null;
 		}
-		internal Button TabStopButtton
+		internal Button TabStopButton
 		{
-			get{return vTabStopButtton;}
+			get{return vTabStopButton;}
 		}
 		internal ContainerControl ContainerControl
 		{

@@ -978,7 +978,7 @@ using System.Windows.Forms;
 			{
 				if (e.NewValue != this.scrHorz.Value)
 				{
-					bool	goback = e.NewValue > vScrHorzOldValue;
+					bool	forward = e.NewValue > vScrHorzOldValue;
 					vScrHorzOldValue = e.NewValue;
 
 					if (vCurrFocusControl != null) ((GridCell)this.vCurrFocusControl.Tag).AfterEdit(true);
@@ -988,7 +988,7 @@ using System.Windows.Forms;
 						int	 ColsWidthFixed = this.ColsWidthFixed;
 						int	clientRectWidth = this.ClientRectangle.Width;
 						int i;
-						if (goback) 
+						if (forward) 
 						{
 							i = Cols.Search(e.NewValue + clientRectWidth);
 							e.NewValue = Cols[i].PixelPos + Cols[i].Width - clientRectWidth;
@@ -3773,12 +3773,12 @@ using System.Windows.Forms;
 
 		protected override void OnKeyUp(System.Windows.Forms.KeyEventArgs e)
 		{
-			int		nrow = vFocusCell.X;
-			int		ncol = vFocusCell.Y;
+			int		ncol = vFocusCell.X;
+			int		nrow = vFocusCell.Y;
 			base.OnKeyUp(e);
 			if (vTmpKeyIsDown)
 			{
-				FireSelectionEnd(nrow, ncol);
+				FireSelectionEnd(ncol, nrow);
 				vTmpKeyIsDown = false;
 			}
 		}

@@ -12,7 +12,7 @@ namespace dalneVia
 	{
 		#region Fields
 
-		private Point vTmpOutlinePicWidth;
+		private Point vTmpOutlinePicSize;
 
 		#region Colors
 
@@ -296,7 +296,7 @@ namespace dalneVia
 				ctrl.LostFocus -= new EventHandler(ctrl_LostFocus);
 				ctrl.Leave -= new EventHandler(ctrl_Leave);
 				ctrl.KeyDown -= new KeyEventHandler(ctrl_KeyDown);
-				info.TabStopButtton.GotFocus -= new EventHandler(tabStopButton_GotFocus);
+				info.TabStopButton.GotFocus -= new EventHandler(tabStopButton_GotFocus);
 
 				UnsetEscEventHandler(ctrl);
 
@@ -683,7 +683,7 @@ namespace dalneVia
 			{
 				int indent = vRow._Grid.OutlineIndent;
 				int level = vRow.Outline.Level;
-				offsetWidth = (level * indent) + 10 + vTmpOutlinePicWidth.X + 2;
+				offsetWidth = (level * indent) + 10 + vTmpOutlinePicSize.X + 2;
 			}
 #endregion
 
@@ -692,7 +692,7 @@ namespace dalneVia
 			width = gfx.MeasureString(Text, _Font).ToSize().Width + offsetWidth + 4;
 
 			height = Math.Max(height,
-				vTmpOutlinePicWidth.Y + 2);
+				vTmpOutlinePicSize.Y + 2);
 
 			if (vImage != null) 
 			{
@@ -1870,9 +1870,9 @@ namespace dalneVia
 				bool containsMouse = (_BackColorHover != Color.Empty || _ForeColorHover != Color.Empty);
 				int mouseCol, mouseRow;
 				bool selected = (vSelectCount > 0 && !(vCol.Fixed || vRow.Fixed));
-				Color brsh = vCol.Fixed || vRow.Fixed ? _BackColorFixed : _BackColorCell;
-				Color fBrsh = vCol.Fixed || vRow.Fixed ? _ForeColorFixed : _ForeColorCell;
-				Color gBrsh = vCol.Fixed || vRow.Fixed ? _BackColorFixedGradient : _BackColorCellGradient;
+				Color backColor = vCol.Fixed || vRow.Fixed ? _BackColorFixed : _BackColorCell;
+				Color foreColor = vCol.Fixed || vRow.Fixed ? _ForeColorFixed : _ForeColorCell;
+				Color gradientColor = vCol.Fixed || vRow.Fixed ? _BackColorFixedGradient : _BackColorCellGradient;
 				eGradientMode gMode = vCol.Fixed || vRow.Fixed ? _FixedGradientMode : _CellGradientMode;
 				SolidBrush aBrsh, bBrsh;
 				GridCellPadding cellPadding;
@@ -1955,8 +1955,8 @@ namespace dalneVia
 				{
 					if (focus && grid.FocusCellDraw == eFocusCellDraw.Color)
 					{
-						brsh = _BackColorFocus;
-						fBrsh = _ForeColorFocus;
+						backColor = _BackColorFocus;
+						foreColor = _ForeColorFocus;
 					}
 					if (containsMouse && Control.MouseButtons == MouseButtons.None)
 					{
@@ -1968,8 +1968,8 @@ namespace dalneVia
 							vRow.Index == mouseRow &&
 							!(vCol.Fixed || vRow.Fixed))
 						{
-							if (_BackColorHover != Color.Empty) brsh = _BackColorHover;
-							if (_ForeColorHover != Color.Empty) fBrsh = _ForeColorHover;
+							if (_BackColorHover != Color.Empty) backColor = _BackColorHover;
+							if (_ForeColorHover != Color.Empty) foreColor = _ForeColorHover;
 						}
 					}
 
@@ -1978,23 +1978,23 @@ namespace dalneVia
 						if (grid.HideSelection == eHighlight.None ||
 							grid.HideSelection == eHighlight.Focused && grid.Focused)
 						{
-							brsh = _BackColorHighlight;
-							fBrsh = _ForeColorHighlight;
+							backColor = _BackColorHighlight;
+							foreColor = _ForeColorHighlight;
 						}
 					}
 
-					bBrsh = new SolidBrush(fBrsh);
-					aBrsh = new SolidBrush(brsh);
+					bBrsh = new SolidBrush(foreColor);
+					aBrsh = new SolidBrush(backColor);
 					if (alpha)
 					{
 						aBrsh.Color = Color.FromArgb(160, aBrsh.Color.R & 211, aBrsh.Color.G & 211, aBrsh.Color.B & 211);
 						gfx.FillRectangle(aBrsh, x, y, width, height);
 					}
-					else if (gBrsh == Color.Empty || gMode == eGradientMode.None)
+					else if (gradientColor == Color.Empty || gMode == eGradientMode.None)
 					{
 						gfx.FillRectangle(aBrsh, x, y, width, height);
 					}
-					else _PaintGradient(gfx, x, y, width, height, gMode, brsh, gBrsh, aBrsh);
+					else _PaintGradient(gfx, x, y, width, height, gMode, backColor, gradientColor, aBrsh);
 				}
 				#region Cell Outline
 
@@ -2285,16 +2285,16 @@ namespace dalneVia
 						{
 							int r = x + w - 1;
 							int b = y + h - 1;
-							Pen oBrsh = SystemPens.WindowFrame;
-							Pen iBrsh = SystemPens.ControlLightLight;               
+							Pen oPen = SystemPens.WindowFrame;
+							Pen iPen = SystemPens.ControlLightLight;               
                 
 							lineOffset.X = 2;
 							lineOffset.Y = 2;
 
-							gfx.DrawLine(iBrsh, x, y, r, y);
-							gfx.DrawLine(iBrsh, x, y, x, b);
-							gfx.DrawLine(oBrsh, r, y, r, b);
-							gfx.DrawLine(oBrsh, x, b, r, b);
+							gfx.DrawLine(iPen, x, y, r, y);
+							gfx.DrawLine(iPen, x, y, x, b);
+							gfx.DrawLine(oPen, r, y, r, b);
+							gfx.DrawLine(oPen, x, b, r, b);
 						}
 						else
 						{
@@ -2312,16 +2312,16 @@ namespace dalneVia
 						{
 							int r = x + w - 1;
 							int b = y + h - 1;
-							Pen oBrsh = SystemPens.WindowFrame;
-							Pen iBrsh = SystemPens.ControlLightLight;
+							Pen oPen = SystemPens.WindowFrame;
+							Pen iPen = SystemPens.ControlLightLight;
                 
 							lineOffset.X = 0;
 							lineOffset.Y = 0;
 
-							gfx.DrawLine(oBrsh, x, y, r, y);
-							gfx.DrawLine(oBrsh, x, y, x, b);
-							gfx.DrawLine(iBrsh, r, y, r, b);
-							gfx.DrawLine(iBrsh, x, b, r, b);
+							gfx.DrawLine(oPen, x, y, r, y);
+							gfx.DrawLine(oPen, x, y, x, b);
+							gfx.DrawLine(iPen, r, y, r, b);
+							gfx.DrawLine(iPen, x, b, r, b);
 						}
 						else
 						{
@@ -2567,9 +2567,9 @@ namespace dalneVia
 			if (mode == eOutlineMode.Open) pic = _OutlinePicOpen;
 			else if (mode == eOutlineMode.Close) pic = _OutlinePicClose;
 
-			vTmpOutlinePicWidth = pic == null ? Point.Empty : new Point(pic.Width, pic.Height);
+			vTmpOutlinePicSize = pic == null ? Point.Empty : new Point(pic.Width, pic.Height);
 			DrawOutline(gfx, mode, pic, false, outline.Level, outline.NextRow != null, y, vRow.Height, mrgX, mrgY);
-			return outline.Level * vRow._Grid.OutlineIndent + 10 + vTmpOutlinePicWidth.X + 2;
+			return outline.Level * vRow._Grid.OutlineIndent + 10 + vTmpOutlinePicSize.X + 2;
 		}
 
 		private int DrawColOutline(Graphics gfx, eOutlineMode mode, int x, int y, int mrgX, int mrgY)
@@ -2785,7 +2785,7 @@ namespace dalneVia
 			GridCell span, spanRight;
 			int spanWidth;
 			int rID = vRow.Index;
-			int rowCount = grid.Cols.Count;
+			int colCount = grid.Cols.Count;
 			int cID = vCol.Index;
 			int sRowID = _CellSpanID;
 			StringAlignment align = _StringAlignHorzByValue;
@@ -2805,7 +2805,7 @@ namespace dalneVia
 			switch (_StringAlignHorzByValue)
 			{
 				case StringAlignment.Near:
-					for (int i = cID + 1; i < rowCount; i++) 
+					for (int i = cID + 1; i < colCount; i++) 
 					{
 						span = grid[i, rID];
 						if (span.vCellSpan != null) break;
@@ -2833,7 +2833,7 @@ namespace dalneVia
 					}
 					break;
 				case StringAlignment.Center:
-					for (int i = 1; (cID - i >= 0) && (cID + i < rowCount); i++) 
+					for (int i = 1; (cID - i >= 0) && (cID + i < colCount); i++) 
 					{
 						span = grid[cID - i, rID];
 						spanRight = grid[cID + i, rID];

@@ -50,7 +50,7 @@ namespace dalneVia {
 					lvl;
 			GridRow row;
 			object	val;
-			GridSortEntry dummy	= null;
+			GridSortEntry lastEntry	= null;
 			bool	convert	= false;
 			Type	typ		= null;
 			//
@@ -93,14 +93,14 @@ namespace dalneVia {
 					else		 vObjList[getidx] = val;
 					//
 					// use indexed list
-					vSortList[getidx] = dummy = 
+					vSortList[getidx] = lastEntry = 
 						new GridSortEntry(row);
 					getidx++;
 				} else
 					// level is greater; look for embedded nodes
 					if (lvl>level) {
 						//
-						if (dummy!=null) i	= dummy.SortByColumn(grd, colIdx, i, lvl);
+						if (lastEntry!=null) i	= lastEntry.SortByColumn(grd, colIdx, i, lvl);
 					} else
 						// end of this node reached
 						if (lvl<level) {

@@ -255,7 +255,7 @@ namespace dalneVia
     {
 
       int                 vLevel = Outline.Level;
-      int                 vTmp;
+      int                 vCurLevel;
       int                 vInd = vRow;
       bool                vNextVisible;
       bool                vRet = false;
@@ -282,8 +282,8 @@ namespace dalneVia
       for (int i = vInd + 1; i < vGrid.Rows.Count; i++)
       {
         vCurRow = vGrid.Rows[i];
-        vTmp    = vCurRow.Outline.Level;
-        if (vTmp > vLevel)
+        vCurLevel = vCurRow.Outline.Level;
+        if (vCurLevel > vLevel)
         {
           switch (mode)
           {
@@ -296,7 +296,7 @@ namespace dalneVia
             
             case eOutlineClickMode.Close:   vCurRow.Visible = false;
                                             if (((int)vKeys & (int)Keys.Shift) == (int)Keys.Shift)
-                                              while (vCurRow.vVisibleCount < vTmp)
+                                              while (vCurRow.vVisibleCount < vCurLevel)
                                                 vCurRow.Visible = false;
                                             vRet = true;
                                             if(!vGrid[vGrid.FocusCell].CanFocused)
@@ -966,7 +966,7 @@ namespace dalneVia
       {
         if (vGrid != null)
         {
-          int vHeight = Height;
+          int vOldHeight = Height;
           if (value)
             vVisibleCount--;
           else
@@ -975,7 +975,7 @@ namespace dalneVia
           if (vVisibleCount < 0)
             vVisibleCount = 0;
 
-          if (vHeight != Height)
+          if (vOldHeight != Height)
             vGrid.RowHeightChanged(Index);
         }
       }

@@ -298,7 +298,7 @@ namespace dalneVia
 		protected override void OnSetComplete(int index, object oldValue, object newValue)
 		{
 			GridCol col;
-			int focusWidth 	= 0;
+			int oldWidth 	= 0;
 
 			if(newValue == null)
 				throw new ArgumentNullException("newValue");
@@ -309,7 +309,7 @@ namespace dalneVia
 			if(oldValue != null)
 			{
 				col = oldValue as GridCol;
-				focusWidth	= col.Width;
+				oldWidth	= col.Width;
 
 				if(col.Name != null && col.Name != "")
 					this.vKeyList.Remove(col.Name);
@@ -323,7 +323,7 @@ namespace dalneVia
 
 			base.OnSetComplete(index, oldValue, newValue);
 
-			if(col.Width != focusWidth)
+			if(col.Width != oldWidth)
 				vGrid.ColWidthChanged(index);
 		}	
 	}
@@ -349,8 +349,8 @@ namespace dalneVia
 				vKeyList = null;
 			}
 
-			foreach(GridRow itm1 in this.List)
-				itm1.Dispose();
+			foreach(GridRow itm in this.List)
+				itm.Dispose();
 
 			this.Clear();
 		}
@@ -597,7 +597,7 @@ namespace dalneVia
 		protected override void OnSetComplete(int index, object oldValue, object newValue)
 		{
 			GridRow row;
-			int focusHeight 	= 0;
+			int oldHeight 	= 0;
 
 			if(newValue == null)
 				throw new ArgumentNullException("newValue");
@@ -608,7 +608,7 @@ namespace dalneVia
 			if(oldValue != null)
 			{
 				row = oldValue as GridRow;
-				focusHeight = row.Height;
+				oldHeight = row.Height;
 
 				if(row.Name != null && row.Name != "")
 					this.vKeyList.Remove(row.Name);
@@ -622,7 +622,7 @@ namespace dalneVia
 
 			base.OnSetComplete(index, oldValue, newValue);
 
-			if(row.Height != focusHeight)
+			if(row.Height != oldHeight)
 				vGrid.RowHeightChanged(index);
 		}			
 	}
@@ -819,23 +819,23 @@ namespace dalneVia
 
 		protected override void OnSetComplete(int index, object oldValue, object newValue)
 		{
-			GridCell row;
+			GridCell cell;
 			SortedList keyList = vRow._Grid.Cells.vKeyList;
 
 			if(oldValue != null)
 			{
-				row = oldValue as GridCell;
-				if(row.Name != null && row.Name != "")
-					keyList.Remove(row.Name);
+				cell = oldValue as GridCell;
+				if(cell.Name != null && cell.Name != "")
+					keyList.Remove(cell.Name);
 			}
 
 			if(newValue != null)
 			{
-				row	= newValue as GridCell;
-				row.Init(vRow._Grid.Cols[index], vRow);
+				cell	= newValue as GridCell;
+				cell.Init(vRow._Grid.Cols[index], vRow);
 
-				if(row.Name != null && row.Name != "")
-					keyList.Add(row.Name, row);
+				if(cell.Name != null && cell.Name != "")
+					keyList.Add(cell.Name, cell);
 
 				base.OnSetComplete(index, oldValue, newValue);
 			}

@@ -16,31 +16,31 @@ namespace dalneVia
 
 		public override object EditValue(ITypeDescriptorContext c, IServiceProvider p, object v)
 		{
-			ListBox	combo 				= new ListBox();
+			ListBox	list 				= new ListBox();
 			Control	control 			= ((ControlDisplayInfo)c.Instance).Control;
 			PropertyInfo[] properties	= null;
 			object	returnValue 		= v;
 
-			combo.BorderStyle = BorderStyle.None;
-			combo.Items.Add("(None)");
+			list.BorderStyle = BorderStyle.None;
+			list.Items.Add("(None)");
 			
-			combo.SelectedIndexChanged	+= new EventHandler(combo_SelectedIndexChanged);
+			list.SelectedIndexChanged	+= new EventHandler(list_SelectedIndexChanged);
 
 			if(control != null)
 			{
 				properties = control.GetType().GetProperties();
 				foreach (PropertyInfo property in properties)
 					if (property.CanWrite && property.ReflectedType.IsPublic)
-						combo.Items.Add(property.Name);
+						list.Items.Add(property.Name);
 			}
 
-			combo.Height	= (combo.Items.Count > 12 ? 12 : combo.Items.Count) * combo.Font.Height;
-			combo.Sorted	= true;
-			combo.SelectedItem = returnValue;
+			list.Height	= (list.Items.Count > 12 ? 12 : list.Items.Count) * list.Font.Height;
+			list.Sorted	= true;
+			list.SelectedItem = returnValue;
 
 			vService = (IWindowsFormsEditorService)p.GetService(typeof(IWindowsFormsEditorService));
-			vService.DropDownControl(combo);
-			returnValue = combo.SelectedItem;
+			vService.DropDownControl(list);
+			returnValue = list.SelectedItem;
 
 			return returnValue;
 		}
@@ -50,7 +50,7 @@ namespace dalneVia
 			return UITypeEditorEditStyle.DropDown;
 		}
 		
-		private void combo_SelectedIndexChanged(object sender, EventArgs e)
+		private void list_SelectedIndexChanged(object sender, EventArgs e)
 		{
 			if (vService != null)
 				vService.CloseDropDown();
@@ -65,30 +65,30 @@ namespace dalneVia
 
 		public override object EditValue(ITypeDescriptorContext c, IServiceProvider p, object v)
 		{
-			ListBox	combo 				= new ListBox();
+			ListBox	list 				= new ListBox();
 			Control	control 			= ((ControlEditInfo)c.Instance).Control;
 			PropertyInfo[] properties	= null;
 			object	returnValue 		= v;
 
-			combo.BorderStyle = BorderStyle.None;
-			combo.Items.Add("(None)");
-			combo.SelectedIndexChanged	+= new EventHandler(combo_SelectedIndexChanged);
+			list.BorderStyle = BorderStyle.None;
+			list.Items.Add("(None)");
+			list.SelectedIndexChanged	+= new EventHandler(list_SelectedIndexChanged);
 
 			if(control != null)
 			{
 				properties = control.GetType().GetProperties();
 				foreach (PropertyInfo property in properties)
 					if (property.CanRead && property.CanWrite && property.ReflectedType.IsPublic)
-						combo.Items.Add(property.Name);
+						list.Items.Add(property.Name);
 			}
 
-			combo.Height	= (combo.Items.Count > 12 ? 12 : combo.Items.Count) * combo.Font.Height;
-			combo.Sorted	= true;
-			combo.SelectedItem = returnValue;
+			list.Height	= (list.Items.Count > 12 ? 12 : list.Items.Count) * list.Font.Height;
+			list.Sorted	= true;
+			list.SelectedItem = returnValue;
 
 			vService = (IWindowsFormsEditorService)p.GetService(typeof(IWindowsFormsEditorService));
-			vService.DropDownControl(combo);
-			returnValue = combo.SelectedItem;
+			vService.DropDownControl(list);
+			returnValue = list.SelectedItem;
 
 			return returnValue;
 		}
@@ -98,7 +98,7 @@ namespace dalneVia
 			return UITypeEditorEditStyle.DropDown;
 		}
 		
-		private void combo_SelectedIndexChanged(object sender, EventArgs e)
+		private void list_SelectedIndexChanged(object sender, EventArgs e)
 		{
 			if (vService != null)
 				vService.CloseDropDown();
