@@ -168,7 +168,6 @@ namespace dalneVia
       int tmpLev;
       int c = vCol;
       bool nextVisible;
-      bool toggleView = false;
       if (c < vGrid.Cols.Count - 1)
       {
         nextVisible = vGrid.Cols[c + 1].Visible;
@@ -233,7 +232,7 @@ namespace dalneVia
         sort.SortByColumn(vGrid, vCol, rowstart, 0);
         sort.DrawSort(vGrid, ref rowstart, dir);
         vGrid.RowHeightChanged(0);
-        ((Control)vGrid).Invalidate();
+        vGrid.Invalidate();
       }
     }
 
@@ -739,7 +738,6 @@ namespace dalneVia
         if (inv)
         {
           int i;
-          int k;
           int rccount;
           vGrid.BeginUpdate();
           vGrid.ColWidthChanged(Index);
@@ -747,7 +745,6 @@ namespace dalneVia
             vGrid.ResizeColumns(true);
           rccount = vGrid.Rows.Count;
           i = 0;
-          k = vGrid.ClientRectangle.Height;
           if (vFixed)
             while (i < rccount && vGrid.Rows[i].Fixed)
               vGrid.Rows[i++].Invalidate();
@@ -791,7 +788,7 @@ namespace dalneVia
           if (Visible && vGrid != null)
           {
             vGrid.vTmpMustResize = true;
-            ((Control)vGrid).Invalidate();
+            vGrid.Invalidate();
           }
         }
       }
@@ -809,7 +806,7 @@ namespace dalneVia
           if (Visible && vGrid != null)
           {
             vGrid.vTmpMustResize = true;
-            ((Control)vGrid).Invalidate();
+            vGrid.Invalidate();
           }
         }
       }

@@ -807,19 +807,19 @@ using System.Windows.Forms;
 				visV |= (vScrollbar == eScrollbar.Both);
 				bool	bigW = ColsWidthAll > this.ClientRectWithoutFrame.Width;
 				if (visHorz != bigW)
-					this.scrHorz.Visible = Boolean.Equals(bigW, false) ? false : visH;
+					this.scrHorz.Visible = bigW && visH;
 				bool	bigH = RowsHeightAll > this.ClientRectWithoutFrame.Height;
 				if (visVert != bigH)
-					this.scrVert.Visible = Boolean.Equals(bigH, false) ? false : visV;
+					this.scrVert.Visible = bigH && visV;
 				if ((this.scrHorz.Visible != bigH))
 				{
 					bigW = ColsWidthAll > this.ClientRectangle.Width;
-					this.scrHorz.Visible = Boolean.Equals(bigW,false) ? false : visH;
+					this.scrHorz.Visible = bigW && visH;
 				}
 				if ((this.scrVert.Visible != bigW))
 				{
 					bigH = RowsHeightAll > this.ClientRectangle.Height;
-					this.scrVert.Visible = Boolean.Equals(bigH,false) ? false : visV;
+					this.scrVert.Visible = bigH && visV;
 				}
 			}
 			this.ScrollbarPosition();
@@ -3031,8 +3031,6 @@ using System.Windows.Forms;
 		private void MouseDownForSelection(int x, int y, System.Windows.Forms.MouseButtons btn)
 		{
 			int vTmpCellX, vTmpCellY;
-			int colCount = Cols.Count;
-			int rowCount = Rows.Count;
 			try
 			{
 				if (MouseToCell( x, y, out vTmpCellX, out vTmpCellY))
@@ -3153,8 +3151,6 @@ using System.Windows.Forms;
 				GridCol		col = this.Cols[vTmpCellX];
 				eSortDirection		srt = col.SortDirection;
 				BeforeColumnSortEventArgs e = null;
-				int			rowCount = Rows.Count;
-				int			fixedRowCount = FixedRowCount;
 
 				if ((srt == eSortDirection.None) || (srt == eSortDirection.Descending))
 					srt = eSortDirection.Ascending;
@@ -3292,12 +3288,12 @@ using System.Windows.Forms;
 						if (IsValidCell(pcell))
 						{
 							cellMoused	= (this[pcell]._BackColorHover != System.Drawing.Color.Empty) || (this[pcell]._ForeColorHover != System.Drawing.Color.Empty);
-							if (Boolean.Equals (cellMoused, true)) this[pcell].Invalidate();
+							if (cellMoused) this[pcell].Invalidate();
 						}
 						if (IsValidCell(vTmpCellX,vTmpCellY))
 						{
 							cellMoused	= (this[vTmpCellX, vTmpCellY]._BackColorHover != System.Drawing.Color.Empty) || (this[vTmpCellX, vTmpCellY]._ForeColorHover != System.Drawing.Color.Empty);
-							if (Boolean.Equals (cellMoused, true)) this[vTmpCellX, vTmpCellY].Invalidate();
+							if (cellMoused) this[vTmpCellX, vTmpCellY].Invalidate();
 						}
 						if (CellMouseLeave!=null)
 						{
@@ -3619,7 +3615,6 @@ using System.Windows.Forms;
 			if (x != 0)
 			{
 
-				int		mouseWhellScrollLines	= System.Windows.Forms.SystemInformation.MouseWheelScrollLines;
 				int		value;
 				int		RowsHeightFixed;
 				int		clientRectHeight;

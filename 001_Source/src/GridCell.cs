@@ -228,7 +228,6 @@ namespace dalneVia
 				Grid grid = vRow._Grid;
 				Rectangle cellRect = grid.CellRect(col, row);
 				GridCellPadding cellPadding = _CellPadding;
-				ControlDisplayInfo cDspInfo = _ControlDisplayInfo;
 
 				if (!grid.FireBeforeEdit(col, row))
 				{
@@ -286,7 +285,6 @@ namespace dalneVia
 		{
 			Grid grid = vRow._Grid;
 			ControlEditInfo info = _ControlEditInfo;
-			ControlDisplayInfo cDspInfo = _ControlDisplayInfo;
 			ContainerControl dock = info.ContainerControl;
 			Control ctrl = info.Control;
 			object value = Value;
@@ -1265,7 +1263,6 @@ namespace dalneVia
 			{
 				if (value != vName)
 				{
-					string old = vName;
 					if (vName != null && vName != "") vRow.vGrid.vCellKeyList.Remove(vName);
 					vName = value;
 					if (vName != null && vName != "") vRow.vGrid.vCellKeyList.Add(vName, this);
@@ -2068,8 +2065,6 @@ namespace dalneVia
 			rctIntersect = Rectangle.Intersect(gridRct, ctrlRct);
 			rctVisible = Rectangle.Intersect(clpRct, rctIntersect);
 
-			Point screenPoint = grid.RectangleToScreen(rctIntersect).Location;
-			Point cScreenPoint = grid.RectangleToScreen(clpRct).Location;
 
 			if (rctVisible.Width > 0 && rctVisible.Height > 0)
 			{
@@ -2142,7 +2137,6 @@ namespace dalneVia
 		{
 			Grid grid = vRow._Grid;
 			bool isSortingMode = vRow.Fixed && vCol.SortDirection != eSortDirection.None;
-			bool isFixedField = vCol.Fixed || vRow.Fixed;
 			
 			if (isSortingMode) 
 				isSortingMode &= (grid.FixedColType & eFixedColType.Sortable) == eFixedColType.Sortable;
@@ -2509,8 +2503,8 @@ namespace dalneVia
 		private Point PaintOutline(Graphics gfx, int x, int y, int mrgX, int mrgY)
 		{
 			eOutlineMode outlineMode;
-			GridRow row, rowChild;
-			GridCol col, colChild;
+			GridRow rowChild;
+			GridCol colChild;
 			int retX = 0, retY = 0;
 			
 			#region handle Row Outline
@@ -2745,7 +2739,6 @@ namespace dalneVia
 				StringAlignment alignHorz;
 				Grid grid = vRow._Grid;
 				int rID = vRow.Index;
-				int cID = vCol.Index;
 
 				ResetSpan();
 
@@ -2788,8 +2781,6 @@ namespace dalneVia
 			int colCount = grid.Cols.Count;
 			int cID = vCol.Index;
 			int sRowID = _CellSpanID;
-			StringAlignment align = _StringAlignHorzByValue;
-			bool outline = align == StringAlignment.Center;
 
 			if (vTextMeasure == SizeF.Empty)
 			{
@@ -2931,7 +2922,6 @@ namespace dalneVia
 		{
 			Grid grid = vRow._Grid;
 			int rID = vRow.Index;
-			int cCount = grid.Cols.Count;
 			int cID = vCol.Index;
 			int width = vCol.Width;
 			int rCount = grid.Rows.Count;

@@ -114,7 +114,6 @@ namespace dalneVia
 			{
 				int i;
 				GridColCollection cls = vCol._Grid.Cols;
-				int count = cls.Count;
 				for(i = vCol.Index - 1; i >= 0; i--)
 				{
 					int level = 	cls[i].Outline.Level;
@@ -189,7 +188,6 @@ namespace dalneVia
 			{
 				GridColCollection cls = vCol._Grid.Cols;
 				int i;
-				int count = cls.Count;
 				for(i = vCol.Index - 1; i >= 0; i--)
 				{
 					int level = cls[i].Outline.Level;
@@ -210,7 +208,6 @@ namespace dalneVia
 			{
 				GridColCollection cls = vCol._Grid.Cols;
 				int i;
-				int count = cls.Count;
 				for(i = vCol.Index + 1; i < cls.Count; i++)
 				{
 					int level = cls[i].Outline.Level;
@@ -240,7 +237,6 @@ namespace dalneVia
 		{
 			string path = "";
 			string s;
-			int colIndex = vCol.Index;
 			Grid grd = vCol._Grid;
 			GridCol gCol = vCol;
 			if(pathSeparator == null) pathSeparator = "";

@@ -48,7 +48,7 @@ namespace dalneVia
 					int index,count = vRow._Grid.Rows.Count;
 					index = vRow.Index + 1;
 					if(index < count) 
-						return ((GridRow)vRow._Grid.Rows[index]).Outline.Level > vLevel;
+						return vRow._Grid.Rows[index].Outline.Level > vLevel;
 					else
 						return false;
 				}
@@ -115,7 +115,6 @@ namespace dalneVia
 			 {
 				 int i;
 				 GridRowCollection rws = vRow._Grid.Rows;
-				 int count = rws.Count;
 				 for(i = vRow.Index - 1; i >= 0; i--)
 				 {
 					 int level = 	rws[i].Outline.Level;
@@ -190,7 +189,6 @@ namespace dalneVia
 			{
 				GridRowCollection rws = vRow._Grid.Rows;
 				int i;
-				int count = rws.Count;
 				for(i = vRow.Index - 1; i >= 0; i--)
 				{
 					int level = rws[i].Outline.Level;
@@ -211,7 +209,6 @@ namespace dalneVia
 			{
 				GridRowCollection rws = vRow._Grid.Rows;
 				int i;
-				int count = rws.Count;
 				for(i = vRow.Index + 1; i < rws.Count; i++)
 				{
 					int level = rws[i].Outline.Level;

@@ -284,7 +284,7 @@ namespace dalneVia {
 		/// </summary>
 		IEnumerator IEnumerable.GetEnumerator() {
 			// jeder Durchlauf mit eigenem Cursor
-			return (IEnumerator)new GridSelCellCollection(vSel);
+			return new GridSelCellCollection(vSel);
 		}
 
 

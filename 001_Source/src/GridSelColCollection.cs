@@ -106,7 +106,7 @@ namespace dalneVia {
 				throw new System.ArgumentOutOfRangeException();
 			if (array.Rank!=1 || (!(index<array.Length)))
 				throw new System.ArgumentException();
-			if (((int)index+c)>array.Length)
+			if ((index+c)>array.Length)
 				throw new System.ArgumentException();
 			//
 			// transfer entries
@@ -301,7 +301,7 @@ namespace dalneVia {
 		/// </summary>
 		IEnumerator IEnumerable.GetEnumerator() {
 			// jeder Durchlauf mit eigenem Cursor
-			return (IEnumerator)new GridSelColCollection(vSel);
+			return new GridSelColCollection(vSel);
 		}
 
 

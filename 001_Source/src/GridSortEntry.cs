@@ -42,7 +42,6 @@ namespace dalneVia {
 		/// </summary>
 		internal int SortByColumn(Grid grd, int colIdx, int firstRow, int level) {
 			//
-			int		frc = grd.FixedRowCount;
 			int		i, 
 					getidx	= 0,
 					len		= 0,

@@ -273,8 +273,7 @@ namespace dalneVia
       if (mode == eOutlineClickMode.Turn)
       {
         mode = (vNextVisible) ? eOutlineClickMode.Close : eOutlineClickMode.Open;
-        vRet = _HandleOutlineClick(mode);
-        return vRet;
+        return _HandleOutlineClick(mode);
       }
 
       Outline._OpenCounter++;
@@ -288,14 +287,14 @@ namespace dalneVia
           switch (mode)
           {
             case eOutlineClickMode.Open:    vCurRow.Visible = true;
-                                            if (((int)vKeys & (int)Keys.Shift) == (int)Keys.Shift)
+                                            if ((vKeys & Keys.Shift) == Keys.Shift)
                                               while (!vCurRow.Visible)
                                                 vCurRow.Visible = true;
                                             vRet = true;
                                             break;
             
             case eOutlineClickMode.Close:   vCurRow.Visible = false;
-                                            if (((int)vKeys & (int)Keys.Shift) == (int)Keys.Shift)
+                                            if ((vKeys & Keys.Shift) == Keys.Shift)
                                               while (vCurRow.vVisibleCount < vCurLevel)
                                                 vCurRow.Visible = false;
                                             vRet = true;
