@@ -831,10 +831,10 @@ namespace grdDemo.frm {
 		private void mnuPaste_Click(object sender, System.EventArgs e) {
 			if(Clipboard.GetDataObject().GetDataPresent(typeof(clsAdr))) {
 				int vNewRow = grdList.Rows["rowLast"].Row;
-				ICloneable vCurrector = (ICloneable)Clipboard.GetDataObject().GetData(typeof(clsAdr));
-				clsAdr vNewVector = (clsAdr)vCurrector.Clone();
+				ICloneable vClipAdr = (ICloneable)Clipboard.GetDataObject().GetData(typeof(clsAdr));
+				clsAdr vNewAdr = (clsAdr)vClipAdr.Clone();
 				grdList.AddRows(1, vNewRow);
-				vNewVector.Display(grdList, vNewRow);
+				vNewAdr.Display(grdList, vNewRow);
 				grdList.Selection.Rows.Clear();
 				grdList.Rows[vNewRow].Selected = true;
 				vChanged = true;

@@ -35,7 +35,7 @@ namespace grdDemo.frm
 		private System.Windows.Forms.MenuItem mnuFonts;
 		private System.Windows.Forms.MenuItem mnuPics;
 		private System.Windows.Forms.MenuItem mnuProp;
-		private System.Windows.Forms.MenuItem mnuCtrls;
+		private System.Windows.Forms.MenuItem mnuTextAlign;
 		private System.Windows.Forms.MenuItem menuItem3;
 		private System.Windows.Forms.MenuItem mnuExplorer;
 		private System.Windows.Forms.MenuItem mnuAdr;
@@ -99,7 +99,7 @@ namespace grdDemo.frm
 			this.mnuPics = new System.Windows.Forms.MenuItem();
 			this.mnuOutlineRow = new System.Windows.Forms.MenuItem();
 			this.mnuOutlineCol = new System.Windows.Forms.MenuItem();
-			this.mnuCtrls = new System.Windows.Forms.MenuItem();
+			this.mnuTextAlign = new System.Windows.Forms.MenuItem();
 			this.mnuPicAlign = new System.Windows.Forms.MenuItem();
 			this.mnuStrTrim = new System.Windows.Forms.MenuItem();
 			this.mnuCellSpan = new System.Windows.Forms.MenuItem();
@@ -207,7 +207,7 @@ namespace grdDemo.frm
 																						this.mnuPics,
 																						this.mnuOutlineRow,
 																						this.mnuOutlineCol,
-																						this.mnuCtrls,
+																						this.mnuTextAlign,
 																						this.mnuPicAlign,
 																						this.mnuStrTrim,
 																						this.mnuCellSpan,
@@ -259,11 +259,11 @@ namespace grdDemo.frm
 			this.mnuOutlineCol.Text = "Outline Spalten (horiz. Treeview)";
 			this.mnuOutlineCol.Click += new System.EventHandler(this.mnuOutlineCol_Click);
 			// 
-			// mnuCtrls
+			// mnuTextAlign
 			// 
-			this.mnuCtrls.Index = 7;
-			this.mnuCtrls.Text = "Text-Alignment";
-			this.mnuCtrls.Click += new System.EventHandler(this.mnuTextAlign_Click);
+			this.mnuTextAlign.Index = 7;
+			this.mnuTextAlign.Text = "Text-Alignment";
+			this.mnuTextAlign.Click += new System.EventHandler(this.mnuTextAlign_Click);
 			// 
 			// mnuPicAlign
 			// 
