@@ -104,9 +104,7 @@ namespace grdDemo.frm
 						}
 						else 
 						{
-							string exeDir = Application.StartupPath;
-							exeDir += "/pics/cars/" + s + ".jpg";
-							picture = new Bitmap(exeDir);
+							picture = new Bitmap(Application.StartupPath + "/pics/cars/" + s + ".jpg");
 
 							r.Height = (int)(g.DpiY * picture.Height /picture.VerticalResolution);
 							int wNew = (int)(g.DpiX * picture.Width / picture.HorizontalResolution);

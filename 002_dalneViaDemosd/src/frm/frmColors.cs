@@ -87,11 +87,11 @@ namespace grdDemo.frm
 					else
 					{
 						cell.Value = iy.ToString() + "." + ix.ToString();
-						cell.BackColorCell = Color.FromArgb((int)(colors[ind]), (int)(colors[ind + 1]), (int)(colors[ind + 2]));
-						cell.ForeColorCell = Color.FromArgb((int)(colors[ind + 3]), (int)(colors[ind + 4]), (int)(colors[ind + 5]));
+						cell.BackColorCell = Color.FromArgb(colors[ind], colors[ind + 1], colors[ind + 2]);
+						cell.ForeColorCell = Color.FromArgb(colors[ind + 3], colors[ind + 4], colors[ind + 5]);
 					}
 					ind += 6;
-                    if (ind == 378)
+                    if (ind == colors.Length)
 						ind = 0;
 				}
 			}

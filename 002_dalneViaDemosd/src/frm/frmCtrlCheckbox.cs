@@ -56,7 +56,7 @@ namespace grdDemo.frm
 			grdDisp.Cols["colDispCheck"].ControlDisplayInfo.Control = disp;
 			grdDisp.Cols["colDispCheck"].ControlDisplayInfo.PropertyName = "Checked";
 			foreach (dalneVia.GridRow row in grdDisp.Rows) 
-                if (!row.Fixed) row["colDispCheck"].Value = rnd.Next(2) == 0 ? false : true;
+                if (!row.Fixed) row["colDispCheck"].Value = rnd.Next(2) != 0;
 
 			disp = new CheckBox();
             disp.Dock = DockStyle.Fill;
@@ -65,7 +65,7 @@ namespace grdDemo.frm
             grdEdit.Cols["colEditCheck"].ControlEditInfo.Control = disp;
 			grdEdit.Cols["colEditCheck"].ControlEditInfo.PropertyName = "Checked";
 			foreach (dalneVia.GridRow row in grdEdit.Rows) 
-                if (!row.Fixed) row["colEditCheck"].Value = rnd.Next(2) == 0 ? false : true;
+                if (!row.Fixed) row["colEditCheck"].Value = rnd.Next(2) != 0;
 
 			grdDispEdit.AddRows(20);
 			grdDispEdit.ControlEditInfo.KeyEditBegin.Modifier = Keys.Shift;

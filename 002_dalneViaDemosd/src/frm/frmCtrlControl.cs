@@ -38,7 +38,7 @@ namespace grdDemo.frm {
 			int i = rnd.Next(max);
 			byte [] str = new byte[max];
 			for(int k = 0; k < i; k++)
-				str[k] = (byte)rnd.Next((int)'a', (int)'z'+1);
+				str[k] = (byte)rnd.Next('a', 'z'+1);
 			return Encoding.ASCII.GetString(str, 0, i);
 		}
 
@@ -238,7 +238,7 @@ namespace grdDemo.frm {
 			dtp.Format = DateTimePickerFormat.Short;
 			dtp.Dock = DockStyle.Top;
 			this.grid.Cols["colDateTime"].ControlDisplayInfo.Control = dtp;
-			this.grid.Cols["colDateTime"].ControlDisplayInfo.PropertyName = "Value";;
+			this.grid.Cols["colDateTime"].ControlDisplayInfo.PropertyName = "Value";
 
 			dtp = new DateTimePicker();
 			dtp.Format = DateTimePickerFormat.Short;
@@ -268,7 +268,6 @@ namespace grdDemo.frm {
 				this.grid["colCheckBox",row].Value = rnd.Next(0,2) != 0;
 				this.grid["colButton",row].Value = RandomString(rnd, 12);
 				this.grid["colComboBox",row].Value = st[rnd.Next(cbx.Items.Count)];
-				int i = rnd.Next(lb.Items.Count);
 				this.grid["colListBox",row].Value = s[rnd.Next(lb.Items.Count)];
 				this.grid["colDateTime",row].Value = DateTime.Today + TimeSpan.FromDays(rnd.Next(366));
 				this.grid["colNumeric",row].Value = (Decimal)rnd.Next(100);
@@ -280,8 +279,8 @@ namespace grdDemo.frm {
 		}
 
 		private void grid_CellAfterEdit(object sender, CellAfterEditEventArgs e) {
-			if (this.grid.Cols[((ColRowEventArgs)e).Column].Name == "colTrackBar")
-				this.grid["colProgressBar",((ColRowEventArgs)e).Row].Value = this.grid["colTrackBar",((ColRowEventArgs)e).Row].Value;
+			if (this.grid.Cols[e.Column].Name == "colTrackBar")
+				this.grid["colProgressBar",e.Row].Value = this.grid["colTrackBar",e.Row].Value;
 		}
 
 		private void Trackbar_Changed(object sender, EventArgs e) {

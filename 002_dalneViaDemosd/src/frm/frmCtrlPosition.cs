@@ -188,7 +188,7 @@ namespace grdDemo.frm
 
 				grdPos["colPosPE", k+1].Value = s[rnd.Next(s.Length)];
 				grdPos["colPosGewicht", k+1].Value = (decimal) rnd.Next(100);
-				grdPos["colPosEinzel", k+1].Value = (decimal) (double)(rnd.Next(1000)+0.95);
+				grdPos["colPosEinzel", k+1].Value = (decimal)(rnd.Next(1000)+0.95);
 				grdPos["colPosLiefDatum", k+1].Value = da.AddDays(rnd.Next(90));
 
 				decimal u;

@@ -53,7 +53,6 @@ namespace grdDemo.frm
 				grdDir.Cells["colDir",i+1].Value = Drv[i];
 				grdDir.Rows[i+1].Height = vRowHeight;
 				grdDir.Rows[i+1].Tag = Drv[i];
-				GridOutlineRow o = grdDir.Rows[i+1].Outline;
 				try
 				{
 					DirectoryInfo dir = new DirectoryInfo(Drv[i]);

@@ -41,8 +41,6 @@ namespace grdDemo.frm
 			grid[1,4].Value = "Amerika";
 			grid[1,5].Value = "Asien";
 
-			grid[1,1].Value = "Region/Datum";
-
 			grid[2,1].Value = "2000";
 			grid[3,1].Value = "2001";
 			grid[4,1].Value = "2002";

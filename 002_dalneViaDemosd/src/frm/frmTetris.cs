@@ -196,7 +196,7 @@ namespace grdDemo.frm
 
 			tmeTime.Interval = vTimeSpan;
 
-			vCurrCube = rnd.Next(7);
+			vCurrCube = rnd.Next(CUBE_COUNT);
 			for(int i=0; i<4; i++) vCurrCubeBits[i] = vCubeList[vCurrCube,i];
 
 			vCurrPosY = 0;
