@@ -108,7 +108,7 @@ namespace dalneVia.Tests
 			Call(grid, "OnKeyUp", new KeyEventArgs(key));
 		}
 
-		static void Xdotool(string args)
+		public static void Xdotool(string args)
 		{
 			System.Diagnostics.ProcessStartInfo start = new System.Diagnostics.ProcessStartInfo("xdotool", args);
 			start.UseShellExecute = false;

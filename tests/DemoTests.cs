@@ -121,6 +121,11 @@ namespace dalneVia.Tests
 		{
 			Grid grid = G(Demo.Open("Controls", "Positionen"), "grdPos");
 			Assert.True(grid.Rows.Count > 1);
+			Demo.Click(grid, grid.Cols["colPosMenge"].Column, 1);
+			Demo.Xdotool("key ctrl+a type --delay 50 12");
+			Demo.Click(grid, grid.Cols["colPosMenge"].Column, 2);
+			Assert.Equal(12m, grid["colPosMenge", 1].Value);
+			Assert.Equal(12m * (decimal)grid["colPosEinzel", 1].Value, grid["colPosGesamt", 1].Value);
 		}
 
 		[Fact]

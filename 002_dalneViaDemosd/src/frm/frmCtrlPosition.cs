@@ -109,7 +109,7 @@ namespace grdDemo.frm
 			nmc.Increment = new decimal(0.25);
 			nmc.Maximum = new decimal(100);
 			nmc.DecimalPlaces = 2;
-			nmc.TextChanged += new EventHandler(nmc_TextChanged);
+			nmc.ValueChanged += new EventHandler(nmc_ValueChanged);
 			
 			grdPos["colPosMenge", 0].Value = "Menge";
 			grdPos.Cols["colPosMenge"].ControlEditInfo.Control = nmc;
@@ -124,7 +124,7 @@ namespace grdDemo.frm
 			nmc.Increment = new decimal(1);
 			nmc.Maximum = new decimal(1000);
 			nmc.DecimalPlaces = 3;
-			nmc.TextChanged += new EventHandler(nmc_TextChanged);
+			nmc.ValueChanged += new EventHandler(nmc_ValueChanged);
 			
 			grdPos["colPosGewicht", 0].Value = "Gewicht";
 			grdPos.Cols["colPosGewicht"].ControlEditInfo.Control = nmc;
@@ -139,7 +139,7 @@ namespace grdDemo.frm
 			nmc.Increment = new decimal(0.01);
 			nmc.Maximum = new decimal(1000);
 			nmc.DecimalPlaces = 2;
-			nmc.TextChanged += new EventHandler(nmc_TextChanged);
+			nmc.ValueChanged += new EventHandler(nmc_ValueChanged);
 			
 			grdPos["colPosEinzel", 0].Value = "Einzelpreis";
 			grdPos["colPosGesamt", 0].Value = "Gesamtpreis";
@@ -338,7 +338,7 @@ namespace grdDemo.frm
 		}
 		#endregion
 
-		public void nmc_TextChanged(object sender, EventArgs e)
+		public void nmc_ValueChanged(object sender, EventArgs e)
 		{
 			NumericUpDown nmc;
 			int i, j;
